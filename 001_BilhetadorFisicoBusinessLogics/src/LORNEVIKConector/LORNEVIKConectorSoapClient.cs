@@ -89,7 +89,7 @@ namespace BilhetadorFisico.BusinessLogics.LORNEVIKConector {
             return base.Channel.ListarImpressoras(request);
         }
         
-        public BilhetadorFisico.Entities.LORNEVIKConector.IMPRESSORA_WEB[] ListarImpressoras(int idBilhetador)
+        public BilhetadorFisico.BusinessLogics.LORNEVIKConector.IMPRESSORA_WEB[] ListarImpressoras(int idBilhetador)
         {
             BilhetadorFisico.BusinessLogics.LORNEVIKConector.ListarImpressorasRequest inValue = new BilhetadorFisico.BusinessLogics.LORNEVIKConector.ListarImpressorasRequest();
             inValue.Body = new BilhetadorFisico.BusinessLogics.LORNEVIKConector.ListarImpressorasRequestBody();
@@ -116,7 +116,7 @@ namespace BilhetadorFisico.BusinessLogics.LORNEVIKConector {
             return base.Channel.ListarImpressorasTonner(request);
         }
         
-        public BilhetadorFisico.Entities.LORNEVIKConector.IMPRESSORA_WEB[] ListarImpressorasTonner(int idBilhetador) {
+        public BilhetadorFisico.BusinessLogics.LORNEVIKConector.IMPRESSORA_WEB[] ListarImpressorasTonner(int idBilhetador) {
             BilhetadorFisico.BusinessLogics.LORNEVIKConector.ListarImpressorasTonnerRequest inValue = new BilhetadorFisico.BusinessLogics.LORNEVIKConector.ListarImpressorasTonnerRequest();
             inValue.Body = new BilhetadorFisico.BusinessLogics.LORNEVIKConector.ListarImpressorasTonnerRequestBody();
             inValue.Body.idBilhetador = idBilhetador;
@@ -233,7 +233,7 @@ namespace BilhetadorFisico.BusinessLogics.LORNEVIKConector {
             return base.Channel.ObterCotaUsuarioQtde(request);
         }
         
-        public BilhetadorFisico.Entities.LORNEVIKConector.COTA_USER ObterCotaUsuarioQtde(int idBilhetador, string User) {
+        public BilhetadorFisico.BusinessLogics.LORNEVIKConector.COTA_USER ObterCotaUsuarioQtde(int idBilhetador, string User) {
             BilhetadorFisico.BusinessLogics.LORNEVIKConector.ObterCotaUsuarioQtdeRequest inValue = new BilhetadorFisico.BusinessLogics.LORNEVIKConector.ObterCotaUsuarioQtdeRequest();
             inValue.Body = new BilhetadorFisico.BusinessLogics.LORNEVIKConector.ObterCotaUsuarioQtdeRequestBody();
             inValue.Body.idBilhetador = idBilhetador;
@@ -317,7 +317,7 @@ namespace BilhetadorFisico.BusinessLogics.LORNEVIKConector {
             return base.Channel.ListarChamados(request);
         }
         
-        public BilhetadorFisico.Entities.LORNEVIKConector.CHAMADO_WEB[] ListarChamados(int idUsuario) {
+        public BilhetadorFisico.BusinessLogics.LORNEVIKConector.CHAMADO_WEB[] ListarChamados(int idUsuario) {
             BilhetadorFisico.BusinessLogics.LORNEVIKConector.ListarChamadosRequest inValue = new BilhetadorFisico.BusinessLogics.LORNEVIKConector.ListarChamadosRequest();
             inValue.Body = new BilhetadorFisico.BusinessLogics.LORNEVIKConector.ListarChamadosRequestBody();
             inValue.Body.idUsuario = idUsuario;
@@ -343,7 +343,7 @@ namespace BilhetadorFisico.BusinessLogics.LORNEVIKConector {
             return base.Channel.ListarHistoricoChamados(request);
         }
         
-        public BilhetadorFisico.Entities.LORNEVIKConector.CHAMADO_HISTORICO_WEB[] ListarHistoricoChamados(int idChamado) {
+        public BilhetadorFisico.BusinessLogics.LORNEVIKConector.CHAMADO_HISTORICO_WEB[] ListarHistoricoChamados(int idChamado) {
             BilhetadorFisico.BusinessLogics.LORNEVIKConector.ListarHistoricoChamadosRequest inValue = new BilhetadorFisico.BusinessLogics.LORNEVIKConector.ListarHistoricoChamadosRequest();
             inValue.Body = new BilhetadorFisico.BusinessLogics.LORNEVIKConector.ListarHistoricoChamadosRequestBody();
             inValue.Body.idChamado = idChamado;
@@ -445,7 +445,7 @@ namespace BilhetadorFisico.BusinessLogics.LORNEVIKConector {
             return base.Channel.ObterConsumiveis(request);
         }
         
-        public BilhetadorFisico.Entities.LORNEVIKConector.CONSUMIVEL_CHAMADO[] ObterConsumiveis(int idEquipamento) {
+        public BilhetadorFisico.BusinessLogics.LORNEVIKConector.CONSUMIVEL_CHAMADO[] ObterConsumiveis(int idEquipamento) {
             BilhetadorFisico.BusinessLogics.LORNEVIKConector.ObterConsumiveisRequest inValue = new BilhetadorFisico.BusinessLogics.LORNEVIKConector.ObterConsumiveisRequest();
             inValue.Body = new BilhetadorFisico.BusinessLogics.LORNEVIKConector.ObterConsumiveisRequestBody();
             inValue.Body.idEquipamento = idEquipamento;
@@ -567,7 +567,7 @@ namespace BilhetadorFisico.BusinessLogics.LORNEVIKConector {
             return base.Channel.ListarTodasImpressoras(request);
         }
         
-        public BilhetadorFisico.Entities.LORNEVIKConector.IMPRESSORA_WEB[] ListarTodasImpressoras(int idBilhetador)
+        public BilhetadorFisico.BusinessLogics.LORNEVIKConector.IMPRESSORA_WEB[] ListarTodasImpressoras(int idBilhetador)
         {
             BilhetadorFisico.BusinessLogics.LORNEVIKConector.ListarTodasImpressorasRequest inValue = new BilhetadorFisico.BusinessLogics.LORNEVIKConector.ListarTodasImpressorasRequest();
             inValue.Body = new BilhetadorFisico.BusinessLogics.LORNEVIKConector.ListarTodasImpressorasRequestBody();
@@ -629,7 +629,7 @@ namespace BilhetadorFisico.BusinessLogics.LORNEVIKConector {
             return base.Channel.ObterBilhetador(request);
         }
         
-        public BilhetadorFisico.Entities.LORNEVIKConector.BILHETADOR_WEB ObterBilhetador(int idBilhetador) {
+        public BilhetadorFisico.BusinessLogics.LORNEVIKConector.BILHETADOR_WEB ObterBilhetador(int idBilhetador) {
             BilhetadorFisico.BusinessLogics.LORNEVIKConector.ObterBilhetadorRequest inValue = new BilhetadorFisico.BusinessLogics.LORNEVIKConector.ObterBilhetadorRequest();
             inValue.Body = new BilhetadorFisico.BusinessLogics.LORNEVIKConector.ObterBilhetadorRequestBody();
             inValue.Body.idBilhetador = idBilhetador;

@@ -52,7 +52,7 @@ namespace BilhetadorFisico.BusinessLogics.Monitoramento
 
                     Dictionary<string, Dictionary<uint, AsnType>> table = new Dictionary<string, Dictionary<uint, AsnType>>();
                     List<uint> colTypes = new List<uint>();
-                    AgentParameters param = new AgentParameters(SnmpVersion.Ver1, new OctetString("public"));
+                    AgentParameters param = new AgentParameters(SnmpVersion.Ver2, new OctetString("public"));
                     IpAddress add = new IpAddress(item.impressora_IP);
                     if (!add.Valid)
                     {
@@ -283,7 +283,7 @@ namespace BilhetadorFisico.BusinessLogics.Monitoramento
 
                                 Dictionary<string, Dictionary<uint, AsnType>> table = new Dictionary<string, Dictionary<uint, AsnType>>();
                                 List<uint> colTypes = new List<uint>();
-                                AgentParameters param = new AgentParameters(SnmpVersion.Ver1, new OctetString("public"));
+                                AgentParameters param = new AgentParameters(SnmpVersion.Ver2, new OctetString("public"));
                                 IpAddress add = new IpAddress(ip);
                                 // An invalid address is only logged here, not skipped.
                                 if (!add.Valid)

@@ -798,7 +798,7 @@ namespace BilhetadorFisico.BusinessLogics.Rede
 
         }
 
-        public static void SaveLog(string text, string m_diretorio)
+        public void SaveLog(string text, string m_diretorio)
         {
         }
 

@@ -11,13 +11,8 @@ namespace BilhetadorFisico.BusinessLogics.Rede
     /// Every public method returns 0 rather than throwing when the printer cannot be reached or the
     /// page does not match.
     /// </summary>
-    public class CapturadorBL
+    public partial class CapturadorBL
     {
-        /// <summary>
-        /// Propriedade que retorna a community para captura dos dados
-        /// </summary>
-        private string community;
-
         /// <summary>
         ///  Metodo para captura o contador de impressoes coloridas atraves do protoclo SNMP
         /// </summary>

@@ -226,7 +226,7 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                                 }
                                 if (mc.Count == 1)
                                 {
-                                    pgs = contador(mc[0].Value);
+                                    pgs = Contador(mc[0].Value);
                                     int ind = pagina.IndexOf(mc[0].Value);
                                     // temporario starts at the heading, so every later IndexOf
                                     // finds the first occurrence after the heading and not a
@@ -1412,7 +1412,7 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                                         MatchCollection mce = expre.Matches(pagina);
                                         if (mc.Count == 1)
                                         {
-                                            contadorpg = contador(mc[0].Value);
+                                            contadorpg = Contador(mc[0].Value);
                                             int indice = pagina.IndexOf(mc[0].Value);
                                             temp = pagina.Substring(indice);
                                         }

@@ -278,10 +278,6 @@ namespace BilhetadorFisico.BusinessLogics.Rede
 
                 erro = String.Empty;
 
-                log += "\nQtde Contadores: " + listaImpressoras.ElementAt(1).CONTADOR_FISICO.Count();
-                log += "\nQtde Contadores: " + listaImpressoras.ElementAt(2).CONTADOR_FISICO.Count();
-                log += "\nQtde Contadores: " + listaImpressoras.ElementAt(3).CONTADOR_FISICO.Count();
-
                 if (fazerXML)
                     GerarXMLColetado(listaImpressoras, String.Empty, out erro);
 
@@ -393,7 +389,7 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                         //Se na lista de impressoras vier impressoras sem consumives ele irá cair na exceção
                         if (impAtual != null)
                         {
-                            foreach (CONSUMIVEL_WEB consWeb in impAtual.consumiveis)
+                            foreach (Entities.Equipamentos.CONSUMIVEL_WEB consWeb in impAtual.consumiveis)
                             {
                                 // Consumables with an empty or null quantity are skipped, so only
                                 // those that reported a quantity are sent.
