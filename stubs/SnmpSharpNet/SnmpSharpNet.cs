@@ -104,10 +104,10 @@ namespace SnmpSharpNet
 
         internal override byte[] Encode() { return Ber.Tlv(0x06, Ber.FromOid(ids)); }
 
-        /// <summary>True when leaf lies below this OID.</summary>
+        /// <summary>True when leaf starts with this OID (the walks begin at the root itself).</summary>
         public bool IsRootOf(Oid leaf)
         {
-            return leaf.ids.Count > ids.Count && ids.SequenceEqual(leaf.ids.Take(ids.Count));
+            return leaf.ids.Count >= ids.Count && ids.SequenceEqual(leaf.ids.Take(ids.Count));
         }
 
         /// <summary>The identifiers of leaf that follow root.</summary>
