@@ -38,7 +38,7 @@ namespace BilhetadorFisico.Tests
         }
 
         [Fact]
-        public void Reset_envia_o_pacote_NPA_na_porta_9100()
+        public async Task Reset_envia_o_pacote_NPA_na_porta_9100()
         {
             var listener = new TcpListener(IPAddress.Parse("127.0.0.21"), 9100);
             listener.Start();
@@ -55,7 +55,7 @@ namespace BilhetadorFisico.Tests
             try
             {
                 Assert.Equal("", new CapturadorBL().ResetaPrinter("127.0.0.21"));
-                Assert.Equal("01-00-40-31-01-42-00-00-A5-00-06-50-E0-EB-01-00-B1", BitConverter.ToString(recebido.Result));
+                Assert.Equal("01-00-40-31-01-42-00-00-A5-00-06-50-E0-EB-01-00-B1", BitConverter.ToString(await recebido));
             }
             finally
             {
