@@ -40,7 +40,7 @@ namespace LORNEVIKConector
                 catch (Exception e)
                 {
                     context.Response.StatusCode = 500;
-                    answer = new XElement(Soap + "Envelope", new XElement(Soap + "Body", new XElement(Soap + "Fault",
+                    answer = new XElement(Soap + "Envelope", new XAttribute(XNamespace.Xmlns + "soap", Soap), new XElement(Soap + "Body", new XElement(Soap + "Fault",
                         new XElement("faultcode", "soap:Client"), new XElement("faultstring", e.Message)))).ToString();
                 }
                 byte[] bytes = Encoding.UTF8.GetBytes(answer);

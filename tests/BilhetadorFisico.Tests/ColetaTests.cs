@@ -62,7 +62,8 @@ namespace BilhetadorFisico.Tests
         public void Coleta_com_capturaHTML_e_AnaliseImpressoras_envia_pagina_e_relatorio_offline()
         {
             string pagina = "1_HTML_7527LXK0011_127.0.0.11_" + DateTime.Now.Month + ".html";
-            Ambiente.LimparRecebidos(pagina);
+            string[] paginasBrother = { "1_HTML_E78123B3N013_127.0.0.13_" + DateTime.Now.Month + ".html", "1_HTML_TONERE78123B3N013_" + DateTime.Now.Month + "_Serial.html" };
+            foreach (string arquivo in paginasBrother.Concat(new[] { pagina })) Ambiente.LimparRecebidos(arquivo);
             Ambiente.LimparRecebidos(Environment.MachineName + "_offline_");
             Ambiente.ComConfiguracao(new[] { "capturaHTML=true", "AnaliseImpressoras=true" }, () =>
             {
@@ -71,6 +72,8 @@ namespace BilhetadorFisico.Tests
             });
 
             Assert.Contains("Folhas impressas", File.ReadAllText(Path.Combine(Ambiente.PastaServico, pagina), System.Text.Encoding.GetEncoding(1252)));
+            Assert.Contains("Page Counter", File.ReadAllText(Path.Combine(Ambiente.PastaServico, paginasBrother[0])));
+            Assert.Contains("Device Status", File.ReadAllText(Path.Combine(Ambiente.PastaServico, paginasBrother[1])));
             Assert.Equal("0", (string)UltimoRelatorio(Environment.MachineName + "_offline_").Element("Footer").Element("QuantidadeImpressoras"));
         }
 
