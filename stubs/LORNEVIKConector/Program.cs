@@ -3,7 +3,6 @@
 // from dados.xml in its data folder and from what it has received there.
 // Usage: LORNEVIKConector.exe <host:port> <data folder>
 using System;
-using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -118,7 +117,7 @@ namespace LORNEVIKConector
 
         static string OverQuota(XElement cota)
         {
-            return (cota != null && (int)cota.Attribute("usadas") >= (int)cota.Attribute("cota")).ToString(CultureInfo.InvariantCulture).ToLowerInvariant();
+            return cota != null && (int)cota.Attribute("usadas") >= (int)cota.Attribute("cota") ? "true" : "false";
         }
     }
 }
