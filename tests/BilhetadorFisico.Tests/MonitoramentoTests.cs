@@ -60,5 +60,20 @@ namespace BilhetadorFisico.Tests
 
             Assert.Equal(new[] { "7527LXK0011:Tray 2 Low", "7527LXK0011:Tray 1 Empty" }, ChamadosNoArquivo());
         }
+
+        [Fact]
+        public void Chamado_de_impressora_que_nao_responde_e_os_seguintes_a_uma_entrada_ruim_ficam_abertos()
+        {
+            new XElement("Chamados", new XElement("Chamado", new XAttribute("serial", "SEM0019"), new XAttribute("status", "aberto"), "Tray 2 Low")).Save(Path.Combine(Ambiente.PastaServico, "chamados.xml"));
+            new XElement("Chamados",
+                new XElement("Chamado", new XElement("impressora_IP", "127.0.0.11"), new XElement("impressora_serial", "7527LXK0011"), new XElement("Erro", "Tray 2 Empty")),
+                new XElement("Chamado", new XElement("impressora_IP", "127.0.0.19"), new XElement("impressora_serial", "SEM0019"),
+                    new XElement("Erro", "Tray 2 Low"), new XElement("OID", ""), new XElement("dtVerificado", DateTime.Now))).Save(caminho + @"\chamadosAbertos.xml");
+
+            new MonitoramentoBL().MonitorarImpressoras(caminho);
+
+            Assert.Equal(new[] { "SEM0019:Tray 2 Low", "7527LXK0011:Tray 1 Empty" }, ChamadosNoArquivo());
+            Assert.Equal(new[] { "SEM0019:Tray 2 Low", "7527LXK0011:Tray 1 Empty" }, ChamadosNoServico("aberto"));
+        }
     }
 }

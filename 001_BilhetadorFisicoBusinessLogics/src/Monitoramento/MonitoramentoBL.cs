@@ -45,6 +45,7 @@ namespace BilhetadorFisico.BusinessLogics.Monitoramento
 
             foreach (IMPRESSORA item in lstImpressoras)
             {
+                UdpTarget target = null;
                 // Errors are swallowed per printer so that one failing printer does not stop the
                 // others.
                 try
@@ -59,7 +60,7 @@ namespace BilhetadorFisico.BusinessLogics.Monitoramento
                         EventLog.WriteEntry("Erro ao procurar IP", "Unable to resolve name or error in address for peer: " + item.impressora_IP);
                         continue;
                     }
-                    UdpTarget target = new UdpTarget((System.Net.IPAddress)add);
+                    target = new UdpTarget((System.Net.IPAddress)add);
 
                     Oid oidVisto = new Oid(".1.3.6.1.4.1.641.6.5.1.1.6");
                     oidVisto.Add(1);
@@ -147,72 +148,79 @@ namespace BilhetadorFisico.BusinessLogics.Monitoramento
                 }
                 catch (Exception e)
                 {
-
+                    if (target != null)
+                        target.Close();
                 }
             }
 
 
 
-            foreach (CHAMADO_PREVENTIVO item in lstChamados)
+            try
             {
-                bool envia = true;
-                if (bSoPapel)
+                foreach (CHAMADO_PREVENTIVO item in lstChamados)
                 {
-                    // With SoPapel, only texts containing CLOSE or PAPER in any case, or one of
-                    // the four tray messages in exact case, go through.
-                    if (item.Erro.ToUpper().Contains("CLOSE") ||
-                        item.Erro.ToUpper().Contains("PAPER") ||
-                        item.Erro.Contains("Tray 1 Empty") ||
-                        item.Erro.Contains("Tray 2 Empty") ||
-                        item.Erro.Contains("Tray 1 Low") ||
-                        item.Erro.Contains("Tray 2 Low"))
+                    bool envia = true;
+                    if (bSoPapel)
                     {
-                        envia = true;
-                    }
-                    else
-                        envia = false;
-                }
-
-                if (envia)
-                {
-                    string serial = new CapturadorBL().SerialAlternatingGeneral(item.impressora_IP);
-                    // Only the part before the first '-' is used as the ticket serial.
-                    string[] serialandpaginas = serial.Split('-');
-
-                    string serialnumber = serialandpaginas[0];
-                    // A ticket already open for the same IP and error text is not opened again.
-                    // New tickets are appended below, so repeats within this run are skipped too.
-                    var e = lstArqAtual.Where(i => (i.impressora_IP == item.impressora_IP && i.Erro == item.Erro)).FirstOrDefault();
-                    if (e == null)
-                    {
-                        using (LORNEVIKConectorSoapClient cliente = new LORNEVIKConectorSoapClient())
+                        // With SoPapel, only texts containing CLOSE or PAPER in any case, or one of
+                        // the four tray messages in exact case, go through.
+                        if (item.Erro.ToUpper().Contains("CLOSE") ||
+                            item.Erro.ToUpper().Contains("PAPER") ||
+                            item.Erro.Contains("Tray 1 Empty") ||
+                            item.Erro.Contains("Tray 2 Empty") ||
+                            item.Erro.Contains("Tray 1 Low") ||
+                            item.Erro.Contains("Tray 2 Low"))
                         {
-                            string Endpoint = ConfigurationManager.AppSettings["Endereco"];
-                            if (!string.IsNullOrEmpty(Endpoint))
+                            envia = true;
+                        }
+                        else
+                            envia = false;
+                    }
+
+                    if (envia)
+                    {
+                        string serial = new CapturadorBL().SerialAlternatingGeneral(item.impressora_IP);
+                        // Only the part before the first '-' is used as the ticket serial.
+                        string[] serialandpaginas = serial.Split('-');
+
+                        string serialnumber = serialandpaginas[0];
+                        // A ticket already open for the same IP and error text is not opened again.
+                        // New tickets are appended below, so repeats within this run are skipped too.
+                        var e = lstArqAtual.Where(i => (i.impressora_IP == item.impressora_IP && i.Erro == item.Erro)).FirstOrDefault();
+                        if (e == null)
+                        {
+                            using (LORNEVIKConectorSoapClient cliente = new LORNEVIKConectorSoapClient())
                             {
-                                if (Endpoint.ToUpper().Contains("HTTP"))
-                                    Endpoint = Endpoint + "/moabconector/moabconector.asmx";
-                                else
-                                    Endpoint = "http://" + Endpoint + "/moabconector/moabconector.asmx";
+                                string Endpoint = ConfigurationManager.AppSettings["Endereco"];
+                                if (!string.IsNullOrEmpty(Endpoint))
+                                {
+                                    if (Endpoint.ToUpper().Contains("HTTP"))
+                                        Endpoint = Endpoint + "/moabconector/moabconector.asmx";
+                                    else
+                                        Endpoint = "http://" + Endpoint + "/moabconector/moabconector.asmx";
 
-                                cliente.Endpoint.Address = new EndpointAddress(Endpoint);
+                                    cliente.Endpoint.Address = new EndpointAddress(Endpoint);
 
-                            }
+                                }
                            
-                             // The ticket is recorded only after AbrirChamado returns. An
-                             // exception here leaves the method before the file is rewritten.
-                             cliente.AbrirChamado(7, 1, item.Erro, 19, serialnumber);
-                            CHAMADO_PREVENTIVO chamado = new CHAMADO_PREVENTIVO(item.impressora_IP, serialnumber, item.Erro, item.OID, item.dtVerificado);
-                            lstArqAtual.Add(chamado);
+                                 // The ticket is recorded only after AbrirChamado returns.
+                                 cliente.AbrirChamado(7, 1, item.Erro, 19, serialnumber);
+                                CHAMADO_PREVENTIVO chamado = new CHAMADO_PREVENTIVO(item.impressora_IP, serialnumber, item.Erro, item.OID, item.dtVerificado);
+                                lstArqAtual.Add(chamado);
+                            }
                         }
                     }
+
+
                 }
-
-
             }
-            // The file is rewritten whole from this list, which no longer holds the tickets closed
-            // while reading.
-            EscreverArquivoChamados(lstArqAtual, caminho);
+            finally
+            {
+                // The file is rewritten whole from this list, which no longer holds the tickets
+                // closed while reading. It is written even when opening a ticket throws, so the
+                // tickets opened before the failure are kept.
+                EscreverArquivoChamados(lstArqAtual, caminho);
+            }
         }
 
 
@@ -236,8 +244,8 @@ namespace BilhetadorFisico.BusinessLogics.Monitoramento
 
         /// <summary>
         /// Loads the saved tickets and re-walks each printer's alert column. Every ticket whose
-        /// error text no longer appears is closed on the service. Returns the tickets still open,
-        /// or null when there is no file.
+        /// printer answered the whole walk without its error text is closed on the service.
+        /// Returns the tickets still open, or null when there is no file.
         /// </summary>
         private List<CHAMADO_PREVENTIVO> lerarquivochamados(string caminho)
         {
@@ -261,153 +269,170 @@ namespace BilhetadorFisico.BusinessLogics.Monitoramento
             
                         foreach (XElement chamado in chamados)
                         {
-                            string SnmpRetorno = string.Empty;
-                            string ip = chamado.Element("impressora_IP").Value;
-                            string serial = chamado.Element("impressora_serial").Value;
-                            string erro = chamado.Element("Erro").Value;
-                            string OID = chamado.Element("OID").Value;
-                            // A missing element or an unparsable date throws to the outer catch,
-                            // which returns only the entries handled so far. The caller then
-                            // rewrites the file without the rest.
-                            DateTime dtVerificado = Convert.ToDateTime(chamado.Element("dtVerificado").Value);
-
-                            CHAMADO_PREVENTIVO item = new CHAMADO_PREVENTIVO();
-                            item.impressora_IP = ip;
-                            item.impressora_serial = serial;
-                            item.Erro = erro;
-                            item.OID = OID;
-                            item.dtVerificado = dtVerificado;
-
+                            CHAMADO_PREVENTIVO item = null;
                             try
                             {
+                                string SnmpRetorno = string.Empty;
+                                string ip = chamado.Element("impressora_IP").Value;
+                                string serial = chamado.Element("impressora_serial").Value;
+                                string erro = chamado.Element("Erro").Value;
+                                string OID = chamado.Element("OID").Value;
+                                // A missing element or an unparsable date throws to the catch below,
+                                // which drops only this entry.
+                                DateTime dtVerificado = Convert.ToDateTime(chamado.Element("dtVerificado").Value);
 
-                                Dictionary<string, Dictionary<uint, AsnType>> table = new Dictionary<string, Dictionary<uint, AsnType>>();
-                                List<uint> colTypes = new List<uint>();
-                                AgentParameters param = new AgentParameters(SnmpVersion.Ver2, new OctetString("public"));
-                                IpAddress add = new IpAddress(ip);
-                                // An invalid address is only logged here, not skipped.
-                                if (!add.Valid)
+                                item = new CHAMADO_PREVENTIVO();
+                                item.impressora_IP = ip;
+                                item.impressora_serial = serial;
+                                item.Erro = erro;
+                                item.OID = OID;
+                                item.dtVerificado = dtVerificado;
+
+                                bool verificado = false;
+                                UdpTarget target = null;
+                                try
                                 {
-                                    EventLog.WriteEntry("Erro ao procurar IP", "Unable to resolve name or error in address for peer: " + ip);
-                                }
-                                UdpTarget target = new UdpTarget((System.Net.IPAddress)add);
 
-                                Oid oidVisto = new Oid(".1.3.6.1.4.1.641.6.5.1.1.6");
-                                oidVisto.Add(1);
-                                Pdu pduVisto = Pdu.GetBulkPdu();
-                                pduVisto.VbList.Add(oidVisto);
-                                pduVisto.NonRepeaters = 0;
-                                pduVisto.MaxRepetitions = 100;
-
-                                Oid lastRetrievedOid = (Oid)oidVisto.Clone();
-
-                                // Loop over the table
-                                while (oidVisto.IsRootOf(lastRetrievedOid))
-                                {
-                                    SnmpPacket response = null;
-                                    response = target.Request(pduVisto, param);
-
-
-                                    // Walk over the variable bindings in the response adding them
-                                    // to the hash table
-
-                                    foreach (Vb v in response.Pdu.VbList)
+                                    Dictionary<string, Dictionary<uint, AsnType>> table = new Dictionary<string, Dictionary<uint, AsnType>>();
+                                    List<uint> colTypes = new List<uint>();
+                                    AgentParameters param = new AgentParameters(SnmpVersion.Ver2, new OctetString("public"));
+                                    IpAddress add = new IpAddress(ip);
+                                    // An invalid address is only logged here, not skipped.
+                                    if (!add.Valid)
                                     {
-                                        lastRetrievedOid = (Oid)v.Oid.Clone();
-                                        if (oidVisto.IsRootOf(v.Oid))
+                                        EventLog.WriteEntry("Erro ao procurar IP", "Unable to resolve name or error in address for peer: " + ip);
+                                    }
+                                    target = new UdpTarget((System.Net.IPAddress)add);
+
+                                    Oid oidVisto = new Oid(".1.3.6.1.4.1.641.6.5.1.1.6");
+                                    oidVisto.Add(1);
+                                    Pdu pduVisto = Pdu.GetBulkPdu();
+                                    pduVisto.VbList.Add(oidVisto);
+                                    pduVisto.NonRepeaters = 0;
+                                    pduVisto.MaxRepetitions = 100;
+
+                                    Oid lastRetrievedOid = (Oid)oidVisto.Clone();
+
+                                    // Loop over the table
+                                    while (oidVisto.IsRootOf(lastRetrievedOid))
+                                    {
+                                        SnmpPacket response = null;
+                                        response = target.Request(pduVisto, param);
+
+
+                                        // Walk over the variable bindings in the response adding them
+                                        // to the hash table
+
+                                        foreach (Vb v in response.Pdu.VbList)
                                         {
-                                            uint[] suffix = Oid.GetChildIdentifiers(oidVisto, v.Oid);
-
-                                            // Extract the tabular instance identifier from the suffix.
-                                            uint[] instance = new uint[suffix.Length - 1];
-                                            Array.Copy(suffix, 1, instance, 0, suffix.Length - 1);
-                                            string key = InstanceToString(instance);
-
-                                            // Column type is the first element of the suffix
-
-                                            uint col = suffix[0];
-
-                                            // Add the column to the list of known columns present in the table
-                                            if (!colTypes.Contains(col))
-                                                colTypes.Add(col);
-
-                                            // Put the value into the table
-                                            if (table.ContainsKey(key))
+                                            lastRetrievedOid = (Oid)v.Oid.Clone();
+                                            if (oidVisto.IsRootOf(v.Oid))
                                             {
-                                                table[key][col] = (AsnType)v.Value.Clone();
+                                                uint[] suffix = Oid.GetChildIdentifiers(oidVisto, v.Oid);
+
+                                                // Extract the tabular instance identifier from the suffix.
+                                                uint[] instance = new uint[suffix.Length - 1];
+                                                Array.Copy(suffix, 1, instance, 0, suffix.Length - 1);
+                                                string key = InstanceToString(instance);
+
+                                                // Column type is the first element of the suffix
+
+                                                uint col = suffix[0];
+
+                                                // Add the column to the list of known columns present in the table
+                                                if (!colTypes.Contains(col))
+                                                    colTypes.Add(col);
+
+                                                // Put the value into the table
+                                                if (table.ContainsKey(key))
+                                                {
+                                                    table[key][col] = (AsnType)v.Value.Clone();
+                                                }
+                                                else
+                                                {
+                                                    table[key] = new Dictionary<uint /* col */, AsnType>();
+                                                    table[key][col] = (AsnType)v.Value.Clone();
+
+                                                    // All values are joined without separators and later
+                                                    // matched by substring against the saved error text.
+                                                    SnmpRetorno += table[key][col].ToString();
+
+                                                }
                                             }
                                             else
                                             {
-                                                table[key] = new Dictionary<uint /* col */, AsnType>();
-                                                table[key][col] = (AsnType)v.Value.Clone();
-
-                                                // All values are joined without separators and later
-                                                // matched by substring against the saved error text.
-                                                SnmpRetorno += table[key][col].ToString();
-
+                                                // Entry is outside the scope of the walk. Escape the for loop
+                                                break;
                                             }
                                         }
-                                        else
+
+                                        // If we are not done, reapeat the collection loop
+                                        if (oidVisto.IsRootOf(lastRetrievedOid))
                                         {
-                                            // Entry is outside the scope of the walk. Escape the for loop
-                                            break;
+                                            pduVisto.VbList.Clear();
+                                            pduVisto.VbList.Add(lastRetrievedOid);
+                                            pduVisto.NonRepeaters = 0;
+                                            // Restart the bulk request at the last OID we received
+                                            pduVisto.MaxRepetitions = 100;
                                         }
                                     }
 
-                                    // If we are not done, reapeat the collection loop
-                                    if (oidVisto.IsRootOf(lastRetrievedOid))
+                                    target.Close();
+                                    verificado = true;
+
+                                    if (!(table.Count > 0))
                                     {
-                                        pduVisto.VbList.Clear();
-                                        pduVisto.VbList.Add(lastRetrievedOid);
-                                        pduVisto.NonRepeaters = 0;
-                                        // Restart the bulk request at the last OID we received
-                                        pduVisto.MaxRepetitions = 100;
+                                        Console.WriteLine("No results returned.\n");
                                     }
                                 }
-
-                                target.Close();
-
-                                if (!(table.Count > 0))
+                                catch (Exception e)
                                 {
-                                    Console.WriteLine("No results returned.\n");
+                                    if (target != null)
+                                        target.Close();
+                                    EventLog.WriteEntry("MonitorImpressora", "Erro ao Monitorar impressoras: " + e.Message, EventLogEntryType.Error);
+                                }
+
+
+                                // A ticket is closed only when the whole walk completed without its
+                                // error text, so an unreachable printer keeps its ticket. An empty
+                                // saved error always matches, so that ticket is kept.
+                                if (verificado && !SnmpRetorno.Contains(erro))
+                                {
+                                    using (LORNEVIKConectorSoapClient cliente = new LORNEVIKConectorSoapClient())
+                                    {
+                                        string Endpoint = ConfigurationManager.AppSettings["Endereco"];
+                                        if (!string.IsNullOrEmpty(Endpoint))
+                                        {
+                                            if (Endpoint.ToUpper().Contains("HTTP"))
+                                                Endpoint = Endpoint + "/moabconector/moabconector.asmx";
+                                            else
+                                                Endpoint = "http://" + Endpoint + "/moabconector/moabconector.asmx";
+
+                                            cliente.Endpoint.Address = new EndpointAddress(Endpoint);
+
+                                        }
+                                        // The ticket stays in the file when the service reports it was
+                                        // not closed.
+                                        bool ret = cliente.FinalizarChamado(7, 1, "Solucionado problema", 19, serial);
+                                        if (!ret)
+                                        {
+                                            lst.Add(item);
+                                        }
+                                    }
+                                }
+                                else
+                                {
+                                    lst.Add(item);
                                 }
                             }
                             catch (Exception e)
                             {
-                                EventLog.WriteEntry("MonitorImpressora", "Erro ao Monitorar impressoras: " + e.Message, EventLogEntryType.Error);
-                            }
-
-
-                            // If the walk threw, SnmpRetorno holds only what was read before it,
-                            // so an unreachable printer counts as cleared and its ticket is
-                            // closed. An empty saved error always matches, so that ticket is kept.
-                            if (!SnmpRetorno.Contains(erro))
-                            {
-                                using (LORNEVIKConectorSoapClient cliente = new LORNEVIKConectorSoapClient())
-                                {
-                                    string Endpoint = ConfigurationManager.AppSettings["Endereco"];
-                                    if (!string.IsNullOrEmpty(Endpoint))
-                                    {
-                                        if (Endpoint.ToUpper().Contains("HTTP"))
-                                            Endpoint = Endpoint + "/moabconector/moabconector.asmx";
-                                        else
-                                            Endpoint = "http://" + Endpoint + "/moabconector/moabconector.asmx";
-
-                                        cliente.Endpoint.Address = new EndpointAddress(Endpoint);
-
-                                    }
-                                    // The ticket stays in the file when the service reports it was
-                                    // not closed.
-                                    bool ret = cliente.FinalizarChamado(7, 1, "Solucionado problema", 19, serial);
-                                    if (!ret)
-                                    {
-                                        lst.Add(item);
-                                    }
-                                }
-                            }
-                            else
-                            {
-                                lst.Add(item);
+                                // Only this entry is affected. It stays in the file when it was read
+                                // and only closing it failed, and the remaining entries are still
+                                // handled.
+                                if (item != null)
+                                    lst.Add(item);
+                                EventLog.WriteEntry("MonitorImpressora", "Erro ao ler chamado: " + e.Message, EventLogEntryType.Error);
                             }
                         }
                     }
@@ -474,19 +499,22 @@ namespace BilhetadorFisico.BusinessLogics.Monitoramento
             try
             {
                 int id = Convert.ToInt32(ConfigurationManager.AppSettings["idBilhetador"]);
-                LORNEVIKConectorSoapClient cliente = new LORNEVIKConectorSoapClient();
-                string Endpoint = ConfigurationManager.AppSettings["Endereco"];
-                if (!string.IsNullOrEmpty(Endpoint))
+                LORNEVIKConector.BILHETADOR_WEB bilhetadorweb;
+                using (LORNEVIKConectorSoapClient cliente = new LORNEVIKConectorSoapClient())
                 {
-                    if (Endpoint.ToUpper().Contains("HTTP"))
-                        Endpoint = Endpoint + "/moabconector/moabconector.asmx";
-                    else
-                        Endpoint = "http://" + Endpoint + "/moabconector/moabconector.asmx";
+                    string Endpoint = ConfigurationManager.AppSettings["Endereco"];
+                    if (!string.IsNullOrEmpty(Endpoint))
+                    {
+                        if (Endpoint.ToUpper().Contains("HTTP"))
+                            Endpoint = Endpoint + "/moabconector/moabconector.asmx";
+                        else
+                            Endpoint = "http://" + Endpoint + "/moabconector/moabconector.asmx";
 
-                    cliente.Endpoint.Address = new EndpointAddress(Endpoint);
+                        cliente.Endpoint.Address = new EndpointAddress(Endpoint);
 
+                    }
+                    bilhetadorweb = cliente.ObterBilhetador(id);
                 }
-                LORNEVIKConector.BILHETADOR_WEB bilhetadorweb = cliente.ObterBilhetador(id);
 
 
                 UpdateAppSettings("EnviaDados", bilhetadorweb._envia_dados.ToString());
