@@ -70,6 +70,15 @@ namespace BilhetadorFisico.Tests
             return new Restaurar(() => Escrever(caminho, original));
         }
 
+        /// <summary>Serves a page that the printer does not have until the result is disposed.</summary>
+        public static IDisposable NovaPagina(string arquivo, string texto)
+        {
+            string caminho = Path.Combine(PastaImpressoras, arquivo);
+            Directory.CreateDirectory(Path.GetDirectoryName(caminho));
+            Escrever(caminho, texto);
+            return new Restaurar(() => File.Delete(caminho));
+        }
+
         static readonly System.Text.Encoding Latin = System.Text.Encoding.GetEncoding(1252);
         static int escritas;
 

@@ -149,5 +149,88 @@ namespace BilhetadorFisico.Tests
                 Assert.Equal(new[] { 1, 2, 7 }, lista.Select(c => c.TIPO_CONTADOR_ID));
             }
         }
+
+        static string Repetir(string texto, int vezes) { return string.Concat(Enumerable.Repeat(texto, vezes)); }
+
+        [Fact]
+        public void A3_e_colorido_das_secoes_da_pagina_de_estatisticas_Lexmark()
+        {
+            string secoes = "<h3>Lados monocromáticos impressos</h3>\n" +
+                "<tr><td><p>SRA3-Brilhoso</p></td><td><p>7</p></td></tr>\n<tr><td><p>A3-Brilhoso</p></td><td><p>40</p></td></tr>\n" +
+                "<h3>Lados coloridos impressos</h3>\n" +
+                "<tr><td><p>A3-Papel comum</p></td><td><p>25</p></td></tr>\n<tr><td><p>Total</p></td><td><p>4300</p></td></tr>\n" +
+                "<h3>Uso de digitalização</h3>\n<h3>Folhas impressas</h3>";
+            using (Ambiente.TrocarDados("lexmark/www/cgi-bin/dynamic/printer/config/reports/devicestatistics.html", "<h3>Folhas impressas</h3>", secoes))
+            {
+                int a3Color = 0, color = 0;
+                Assert.Equal(72, new CapturadorBL().ObterContadorA3Lex("127.0.0.11", ref a3Color, ref color));
+                Assert.Equal(25, a3Color);
+                Assert.Equal(4300, color);
+            }
+        }
+
+        [Fact]
+        public void Paginas_sem_o_rotulo_procurado_dao_zero_ou_o_rotulo_em_portugues()
+        {
+            var capturador = new CapturadorBL();
+            Assert.Equal(0, capturador.ContadorColorHttpXerox("127.0.0.13"));
+
+            string niveis = "<tr><td>Impressões em cores do nível 2</td><td>1200</td></tr>\n<tr><td>Impressões em cores do nível 3</td><td>300</td></tr>\n";
+            using (Ambiente.NovaPagina("brother/www/counters/usage.php", "<html><body><table>\n" + niveis + Repetir("<tr><td></td></tr>\n", 10) + "</table></body></html>"))
+                Assert.Equal(1500, capturador.ObterContadorColorHttpXerox("127.0.0.13"));
+
+            using (Ambiente.TrocarDados("brother/www/general/information.html", "</dl>", "</dl>" + Repetir("<dd>8300</dd>", 40)))
+            {
+                int drum = 0, fuser = 0, laser = 0, kitMP = 0, kit1 = 0;
+                Assert.Equal(0, capturador.ObterConsumiveisBrotherHttp("HL-L8900", "127.0.0.13", ref drum, ref fuser, ref laser, ref kitMP, ref kit1));
+                Assert.Equal(0, drum);
+            }
+
+            using (Ambiente.TrocarDados("hp/www/hp/device/this.LCDispatcher", "<p>Black Cartridge</p>", "<p>Black Cartridge</p>" + Repetir("<p>Level 70%</p>", 30)))
+            {
+                string serial = "";
+                Assert.Equal(0, capturador.ObterTonerHPHttp("127.0.0.12", ref serial));
+            }
+        }
+
+        [Fact]
+        public void Toner_HP_pela_pagina_em_portugues_com_o_serial_do_cartucho()
+        {
+            string pagina = "<p>Cartucho Preto</p><p>Nível 62%</p><p>Número de série:</p><p>CE505A12345X</p>" + Repetir("<p>.</p>", 150);
+            using (Ambiente.TrocarDados("hp/www/hp/device/this.LCDispatcher", "<p>Black Cartridge</p>", pagina))
+            {
+                string serial = "";
+                Assert.Equal(62, new CapturadorBL().ObterTonerHPHttp("127.0.0.12", ref serial));
+                Assert.Equal("CE505A12345X", serial);
+            }
+        }
+
+        [Fact]
+        public void Toners_Xerox_da_pagina_de_consumiveis_com_o_tipo_de_cada_cor()
+        {
+            string pagina = "<table><tr><td>Black Toner</td><td>80%</td></tr><tr><td>Cyan Toner</td><td>40%</td></tr>" +
+                "<tr><td>Magenta Toner</td><td>70%</td></tr><tr><td>Yellow Toner</td><td>90%</td></tr></table>" + Repetir("<p>.</p>", 80);
+            using (Ambiente.TrocarDados("brother/public.snmprec", "|4|Brother NC-8300h, Firmware Ver.1.05, MFG:Brother HL-L8360CDW series", "|4|Xerox Phaser 6510"))
+            using (Ambiente.NovaPagina("brother/www/stat/consumables.php", pagina))
+            {
+                var consumiveis = new List<CONSUMIVEL_WEB>();
+                var toners = new CapturadorBL().ObterContadoresToner("127.0.0.13", true, ref consumiveis);
+                Assert.Equal(new[] { "1:1=80", "2:2=40", "3:3=70", "4:4=90" }, toners.Select(t => t.TIPO_TONER_ID + ":" + t.TIPO_TONER.TIPO_TONER_ID + "=" + t.CONTADOR_TONER[0].CONTADOR_TONER_QTDE));
+            }
+        }
+
+        [Fact]
+        public void Consumivel_ja_na_lista_e_atualizado_sem_se_repetir()
+        {
+            string suprimentos = "1.3.6.1.2.1.43.11.1.1.6.1.1|4|Black Toner SU852A12345\n1.3.6.1.2.1.43.11.1.1.6.1.2|4|Fuser\n" +
+                "1.3.6.1.2.1.43.11.1.1.8.1.2|2|50000\n1.3.6.1.2.1.43.11.1.1.9.1.1|2|62\n1.3.6.1.2.1.43.11.1.1.9.1.2|2|30000";
+            using (Ambiente.TrocarDados("hp/public.snmprec", "|4|HP LaserJet Pro M402dn", "|4|Samsung ML-3710ND"))
+            using (Ambiente.TrocarDados("hp/public.snmprec", "1.3.6.1.2.1.43.11.1.1.9.1.1|2|62", suprimentos))
+            {
+                var consumiveis = new List<CONSUMIVEL_WEB> { new CONSUMIVEL_WEB(140, "Fuser") };
+                new CapturadorBL().ObterContadoresToner("127.0.0.12", false, ref consumiveis);
+                Assert.Equal(new[] { "140=60" }, consumiveis.Select(c => c._idConsumivel + "=" + c._Qtde));
+            }
+        }
     }
 }

@@ -23,6 +23,14 @@ namespace BilhetadorFisico.Tests
         }
 
         [Fact]
+        public void Bilhetagem_de_copia_envia_o_relatorio_com_o_contador()
+        {
+            Ambiente.LimparRecebidos(Environment.MachineName + "_Copia_");
+            new BilhetagemLogicaCopiaBL().ObterBilhetagemCopia(1);
+            Assert.Equal("1250", (string)System.Xml.Linq.XElement.Parse(File.ReadAllText(Ambiente.Recebidos(Environment.MachineName + "_Copia_").Single())).Descendants("ContadorCopia").Single());
+        }
+
+        [Fact]
         public void Arquivos_embarcados_enviados_e_apagados_ou_guardados_sem_servico()
         {
             string pasta = Path.Combine(Path.GetTempPath(), "embarcados-" + Guid.NewGuid().ToString("N"));

@@ -66,6 +66,7 @@ namespace BilhetadorFisico.BusinessLogics.Bilhetagem
                 Encoding enc = Encoding.GetEncoding(1252);          // Windows default Code Page
                 StreamReader loResponseStream = new StreamReader(response.GetResponseStream(), enc);
                 string lcHtml = loResponseStream.ReadToEnd();
+                response.Close();
 
                 lcHtml = lcHtml.Replace("&nbsp;", " ");
 
@@ -145,15 +146,14 @@ namespace BilhetadorFisico.BusinessLogics.Bilhetagem
         }
 
         /// <summary>
-        /// Reads the previous counters from inicio.xml next to the executable, overwrites that file
-        /// with the new ones, and uploads the new report if any counter rose.
+        /// Reads the previous counters from inicio.xml next to the executable, uploads the new
+        /// report if any counter rose, and then overwrites that file with the new counters.
         /// </summary>
         private void GerarXMLColetado(List<IMPRESSORA> listaImpressoras)
         {
 
-            // The directory comes from the quoted command line with the executable name removed,
-            // so this only works when the program is started under that exact name and quoted.
-            string directoryCaminho = System.Environment.CommandLine.Substring(1).Replace("ImpressoraCota.exe\"", "");
+            // The directory is the host program's own folder, however it was started.
+            string directoryCaminho = AppDomain.CurrentDomain.BaseDirectory;
 
             bool apagarArquivos = Convert.ToBoolean(ConfigurationManager.AppSettings["ApagarArquivos"]);
             string caminhoProcessado = ConfigurationManager.AppSettings["CaminhoProcessado"];
@@ -241,29 +241,31 @@ namespace BilhetadorFisico.BusinessLogics.Bilhetagem
             xml.Add(impressoras);
             xml.Add(footer);
 
-            // The report bytes are taken before the file is saved, so the upload carries the same
-            // content written to disk.
+            // The report bytes are the content written to disk below. The file is saved only after
+            // the upload, so a failed upload leaves the previous counters for the next run.
             MemoryStream ms = new MemoryStream(Encoding.Default.GetBytes(xml.ToString()));
-
-            xml.Save(directoryCaminho + "\\inicio.xml");
 
             if (impressoraUltrapassou)
             {
-                LORNEVIKConector.LORNEVIKConectorSoapClient cliente = new LORNEVIKConector.LORNEVIKConectorSoapClient();
-                var endereco = ConfigurationManager.AppSettings["Endereco"];
-
-                if (!string.IsNullOrEmpty(endereco))
+                using (LORNEVIKConector.LORNEVIKConectorSoapClient cliente = new LORNEVIKConector.LORNEVIKConectorSoapClient())
                 {
-                    if (endereco.ToUpper().Contains("HTTP"))
-                        endereco = endereco + "/moabconector/moabconector.asmx";
-                    else
-                        endereco = "http://" + endereco + "/moabconector/moabconector.asmx";
+                    var endereco = ConfigurationManager.AppSettings["Endereco"];
 
-                    cliente.Endpoint.Address = new System.ServiceModel.EndpointAddress(endereco);
+                    if (!string.IsNullOrEmpty(endereco))
+                    {
+                        if (endereco.ToUpper().Contains("HTTP"))
+                            endereco = endereco + "/moabconector/moabconector.asmx";
+                        else
+                            endereco = "http://" + endereco + "/moabconector/moabconector.asmx";
+
+                        cliente.Endpoint.Address = new System.ServiceModel.EndpointAddress(endereco);
+                    }
+
+                    cliente.WriteBinarFile(ms.ToArray(), System.Environment.MachineName + "_Copia_" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".xml");
                 }
-
-                cliente.WriteBinarFile(ms.ToArray(), System.Environment.MachineName + "_Copia_" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".xml");
             }
+
+            xml.Save(directoryCaminho + "\\inicio.xml");
         }
 
         /// <summary>
@@ -285,20 +287,22 @@ namespace BilhetadorFisico.BusinessLogics.Bilhetagem
                 {
                     byte[] bytesArquivo = File.ReadAllBytes(arquivo.FullName);
 
-                    LORNEVIKConector.LORNEVIKConectorSoapClient cliente = new LORNEVIKConector.LORNEVIKConectorSoapClient();
-                    var endereco = ConfigurationManager.AppSettings["Endereco"];
-
-                    if (!string.IsNullOrEmpty(endereco))
+                    using (LORNEVIKConector.LORNEVIKConectorSoapClient cliente = new LORNEVIKConector.LORNEVIKConectorSoapClient())
                     {
-                        if (endereco.ToUpper().Contains("HTTP"))
-                            endereco = endereco + "/moabconector/moabconector.asmx";
-                        else
-                            endereco = "http://" + endereco + "/moabconector/moabconector.asmx";
+                        var endereco = ConfigurationManager.AppSettings["Endereco"];
 
-                        cliente.Endpoint.Address = new System.ServiceModel.EndpointAddress(endereco);
+                        if (!string.IsNullOrEmpty(endereco))
+                        {
+                            if (endereco.ToUpper().Contains("HTTP"))
+                                endereco = endereco + "/moabconector/moabconector.asmx";
+                            else
+                                endereco = "http://" + endereco + "/moabconector/moabconector.asmx";
+
+                            cliente.Endpoint.Address = new System.ServiceModel.EndpointAddress(endereco);
+                        }
+
+                        cliente.WriteBinarFile(bytesArquivo, arquivo.Name);
                     }
-
-                    cliente.WriteBinarFile(bytesArquivo, arquivo.Name);
 
                     arquivo.Delete();
                 }

@@ -192,8 +192,9 @@ namespace BilhetadorFisico.BusinessLogics.Equipamentos
                     }
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                EventLog.WriteEntry("BilhetadorUp", "Erro ao buscar informações das impressoras: " + ex.Message, EventLogEntryType.Error);
             }
 
             return listaDeImpressoras;

@@ -106,7 +106,7 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                         break;
                     }
                 }
-                m_modelo.Trim();
+                m_modelo = m_modelo.Trim();
             }
             catch (Exception E)
             {
@@ -756,10 +756,12 @@ namespace BilhetadorFisico.BusinessLogics.Rede
 
             string retorno = "";
 
+            Socket Socky = null;
             try
             {
                 //Declaracao de Socket
-                Socket Socky = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+                Socky = new Socket(AddressFamily.InterNetwork, SocketType.Stream, ProtocolType.Tcp);
+                Socky.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReceiveTimeout, 5000);
                 // Port 9100 is the raw printing port. The bytes below are sent as they are, over a
                 // TCP connection.
                 IPEndPoint Servidor = new IPEndPoint(IPAddress.Parse(myIP), 9100);
@@ -774,7 +776,7 @@ namespace BilhetadorFisico.BusinessLogics.Rede
 
                 IPEndPoint sender = new IPEndPoint(IPAddress.Any, 0);
                 EndPoint senderRemote = (EndPoint)sender;
-                // This blocks until the printer replies or the socket fails. Any socket error is
+                // This waits up to five seconds for the printer's reply. Any socket error is
                 // caught below and returns an empty string.
                 numeroBytes = Socky.ReceiveFrom(Recebe, ref senderRemote);
                 if (numeroBytes > 0)
@@ -792,6 +794,7 @@ namespace BilhetadorFisico.BusinessLogics.Rede
             }
             catch (Exception E)
             {
+                if (Socky != null) Socky.Close();
                 SaveLog(E.Message + "Envio de Pacote NPA IP: " + myIP, s_diretorio);
                 return "";
             }
@@ -921,6 +924,7 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                 StreamReader loResponseStream
                   = new StreamReader(wr.GetResponseStream(), enc);
                 string Response = loResponseStream.ReadToEnd();
+                wr.Close();
 
                 // Non-breaking space entities are turned into plain spaces, so labels and the
                 // serial end can be found by spaces.
@@ -983,6 +987,7 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                 StreamReader loResponseStream
                   = new StreamReader(wr.GetResponseStream(), enc);
                 string Response = loResponseStream.ReadToEnd();
+                wr.Close();
 
                 Response = Response.Replace("&nbsp;", " ");
 

@@ -110,6 +110,7 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                   new StreamReader(response.GetResponseStream(), enc);
 
                 string source = loResponseStream.ReadToEnd();
+                response.Close();
                 // Non-breaking-space entities become plain spaces. Otherwise the '&', ';' and
                 // letters of the entity would sit between the label and the number.
                 source = source.Replace("&nbsp;", " ");
@@ -252,11 +253,15 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                 // The whole page is read into memory before any parsing. This page comes from the
                 // single Xerox billing URL, with no fallback path.
                 string source = loResponseStream.ReadToEnd();
+                response.Close();
                 source = source.Replace("&nbsp;", " ");
                 // The count is taken from a fixed 90-character window that starts 50 characters
-                // after the quoted-printable label "Impress=C3=B5es em Cores". If fewer than 90
-                // characters remain from that start, Substring throws and the result is 0.
-                string textA3Cor = source.Substring(source.IndexOf("Impress=C3=B5es em Cores") + 50, 90);
+                // after the quoted-printable label "Impress=C3=B5es em Cores". If the label is
+                // missing, or fewer than 90 characters remain from that start, the result is 0.
+                int posicaoCores = source.IndexOf("Impress=C3=B5es em Cores");
+                if (posicaoCores < 0)
+                    return 0;
+                string textA3Cor = source.Substring(posicaoCores + 50, 90);
                 int contadorA3Cor = ObterContador(textA3Cor);                               
                 qtde = (contadorA3Cor );
                 
@@ -304,6 +309,7 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                   new StreamReader(response.GetResponseStream(), enc);
 
                 string source = loResponseStream.ReadToEnd();
+                response.Close();
                 source = source.Replace("&nbsp;", " ");
                 int contadorMono = 0;
                 int contadorColor = 0;
@@ -439,6 +445,7 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                   new StreamReader(response.GetResponseStream(), enc);
 
                 string source = loResponseStream.ReadToEnd();
+                response.Close();
                 source = source.Replace("&nbsp;", " ");
                 total = 0;
                 #endregion
@@ -509,7 +516,11 @@ namespace BilhetadorFisico.BusinessLogics.Rede
             try
             {
                 int pos = texto.IndexOf("%");
-                string substring = texto.Substring(pos - 3, 5);
+                if (pos < 0)
+                    return -1;
+                // The window is cut short where the text starts or ends near the '%'.
+                int inicio = Math.Max(pos - 3, 0);
+                string substring = texto.Substring(inicio, Math.Min(pos + 2, texto.Length) - inicio);
 
                 char[] chars = substring.ToCharArray();
                 string retorno = string.Empty;
@@ -577,6 +588,7 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                   new StreamReader(response.GetResponseStream(), enc);
 
                 string source = loResponseStream.ReadToEnd();
+                response.Close();
                 source = source.Replace("&nbsp;", " ");
                 string pBlocoImpBP = "";
                 string pBlocoImpAB = "";
@@ -665,7 +677,7 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                         #region Capturar valores do Contador de Impressão A3 mono
                         try
                         {
-                            Regex r4 = new Regex("A3-Papel Pesado</p></td><td><p>.*[0-9]", RegexOptions.IgnoreCase);
+                            Regex r4 = new Regex("(?<!SR)A3-Papel Pesado</p></td><td><p>.*[0-9]", RegexOptions.IgnoreCase);
                             MatchCollection matches4 = r4.Matches(pBlocoImpBP);
                             int Contador4 = ObterContador(matches4[0].Value.Substring(13));
                             ContadorTotalA3 = ContadorTotalA3 + Contador4;
@@ -676,7 +688,7 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                         #region Capturar valores do Contador de Impressão A3 mono
                         try
                         {
-                            Regex r5 = new Regex("A3-Brilhoso</p></td><td><p>.*[0-9]", RegexOptions.IgnoreCase);
+                            Regex r5 = new Regex("(?<!SR)A3-Brilhoso</p></td><td><p>.*[0-9]", RegexOptions.IgnoreCase);
                             MatchCollection matches5 = r5.Matches(pBlocoImpBP);
                             int Contador5 = ObterContador(matches5[0].Value.Substring(13));
                             ContadorTotalA3 = ContadorTotalA3 + Contador5;
@@ -734,10 +746,9 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                         #region Capturar valores do Contador de Impressão A3 mono
                         try
                         {
-                            // "SRA3-…" rows are searched separately. An "A3-Brilhoso" or "A3-Papel
-                            // Pesado" pattern can also match inside "SRA3-Brilhoso" or "SRA3-Papel
-                            // Pesado". Because each pattern uses only matches[0], the first
-                            // occurrence in the section decides which row is read.
+                            // "SRA3-…" rows are searched separately. The "A3-Brilhoso" and "A3-Papel
+                            // Pesado" patterns skip an "SR" before the label, so they do not match
+                            // inside these rows.
                             Regex r10 = new Regex("SRA3-Brilhoso</p></td><td><p>.*[0-9]", RegexOptions.IgnoreCase);
                             MatchCollection matches10 = r10.Matches(pBlocoImpBP);
                             int Contador10 = ObterContador(matches10[0].Value.Substring(13));
@@ -760,10 +771,7 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                         #region Capturar valores do Contador de Impressão A3 colorido
                         try
                         {
-                            // Unlike the mono patterns, the colour patterns stop at "<p>" with no
-                            // trailing digits. Only the label and tags are passed on, with no
-                            // following number.
-                            Regex r15 = new Regex("A3-Papel comum</p></td><td><p>", RegexOptions.IgnoreCase);
+                            Regex r15 = new Regex("A3-Papel comum</p></td><td><p>.*[0-9]", RegexOptions.IgnoreCase);
                             MatchCollection matches15 = r15.Matches(pBlocoImpAB);
                             int Contador15 = ObterContador(matches15[0].Value.Substring(13));
                             ContadorTotalA3 = ContadorTotalA3 + Contador15;
@@ -775,7 +783,7 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                         #region Capturar valores do Contador de Impressão A3 colorido
                         try
                         {
-                            Regex r16 = new Regex("A3-Cartões</p></td><td><p>", RegexOptions.IgnoreCase);
+                            Regex r16 = new Regex("A3-Cartões</p></td><td><p>.*[0-9]", RegexOptions.IgnoreCase);
                             MatchCollection matches16 = r16.Matches(pBlocoImpAB);
                             int Contador16 = ObterContador(matches16[0].Value.Substring(13));
                             ContadorTotalA3 = ContadorTotalA3 + Contador16;
@@ -787,7 +795,7 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                         #region Capturar valores do Contador de Impressão A3 colorido
                         try
                         {
-                            Regex r17 = new Regex("A3-Papel colorido</p></td><td><p>", RegexOptions.IgnoreCase);
+                            Regex r17 = new Regex("A3-Papel colorido</p></td><td><p>.*[0-9]", RegexOptions.IgnoreCase);
                             MatchCollection matches17 = r17.Matches(pBlocoImpAB);
                             int Contador17 = ObterContador(matches17[0].Value.Substring(13));
                             ContadorTotalA3 = ContadorTotalA3 + Contador17;
@@ -799,7 +807,7 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                         #region Capturar valores do Contador de Impressão A3 colorido
                         try
                         {
-                            Regex r18 = new Regex("A3-Papel Pesado</p></td><td><p>", RegexOptions.IgnoreCase);
+                            Regex r18 = new Regex("(?<!SR)A3-Papel Pesado</p></td><td><p>.*[0-9]", RegexOptions.IgnoreCase);
                             MatchCollection matches18 = r18.Matches(pBlocoImpAB);
                             int Contador18 = ObterContador(matches18[0].Value.Substring(13));
                             ContadorTotalA3 = ContadorTotalA3 + Contador18;
@@ -811,7 +819,7 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                         #region Capturar valores do Contador de Impressão A3 colorido
                         try
                         {
-                            Regex r19 = new Regex("A3-Áspero/Algodão</p></td><td><p>", RegexOptions.IgnoreCase);
+                            Regex r19 = new Regex("A3-Áspero/Algodão</p></td><td><p>.*[0-9]", RegexOptions.IgnoreCase);
                             MatchCollection matches19 = r19.Matches(pBlocoImpAB);
                             int Contador19 = ObterContador(matches19[0].Value.Substring(13));
                             ContadorTotalA3 = ContadorTotalA3 + Contador19;
@@ -823,7 +831,7 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                         #region Capturar valores do Contador de Impressão A3 colorido
                         try
                         {
-                            Regex r20 = new Regex("A3-Papel Brilhoso Pesado</p></td><td><p>", RegexOptions.IgnoreCase);
+                            Regex r20 = new Regex("A3-Papel Brilhoso Pesado</p></td><td><p>.*[0-9]", RegexOptions.IgnoreCase);
                             MatchCollection matches20 = r20.Matches(pBlocoImpAB);
                             int Contador20 = ObterContador(matches20[0].Value.Substring(13));
                             ContadorTotalA3 = ContadorTotalA3 + Contador20;
@@ -835,7 +843,7 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                         #region Capturar valores do Contador de Impressão A3 colorido
                         try
                         {
-                            Regex r21 = new Regex("A3-Tipo personalizado 1</p></td><td><p>", RegexOptions.IgnoreCase);
+                            Regex r21 = new Regex("A3-Tipo personalizado 1</p></td><td><p>.*[0-9]", RegexOptions.IgnoreCase);
                             MatchCollection matches21 = r21.Matches(pBlocoImpAB);
                             int Contador21 = ObterContador(matches21[0].Value.Substring(26));
                             ContadorTotalA3 = ContadorTotalA3 + Contador21;
@@ -847,7 +855,7 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                         #region Capturar valores do Contador de Impressão A3 colorido
                         try
                         {
-                            Regex r22 = new Regex("A3-Tipo personalizado 2</p></td><td><p>", RegexOptions.IgnoreCase);
+                            Regex r22 = new Regex("A3-Tipo personalizado 2</p></td><td><p>.*[0-9]", RegexOptions.IgnoreCase);
                             MatchCollection matches22 = r22.Matches(pBlocoImpAB);
                             int Contador22 = ObterContador(matches22[0].Value.Substring(26));
                             ContadorTotalA3 = ContadorTotalA3 + Contador22;
@@ -859,7 +867,7 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                         #region Capturar valores do Contador de Impressão A3 colorido
                         try
                         {
-                            Regex r23 = new Regex("A3-Brilhoso</p></td><td><p>", RegexOptions.IgnoreCase);
+                            Regex r23 = new Regex("(?<!SR)A3-Brilhoso</p></td><td><p>.*[0-9]", RegexOptions.IgnoreCase);
                             MatchCollection matches23 = r23.Matches(pBlocoImpAB);
                             int Contador23 = ObterContador(matches23[0].Value.Substring(20));
                             ContadorTotalA3 = ContadorTotalA3 + Contador23;
@@ -871,7 +879,7 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                         #region Capturar valores do Contador de Impressão A3 colorido
                         try
                         {
-                            Regex r24 = new Regex("A3-Etiquetas</p></td><td><p>", RegexOptions.IgnoreCase);
+                            Regex r24 = new Regex("A3-Etiquetas</p></td><td><p>.*[0-9]", RegexOptions.IgnoreCase);
                             MatchCollection matches24 = r24.Matches(pBlocoImpAB);
                             int Contador24 = ObterContador(matches24[0].Value.Substring(20));
                             ContadorTotalA3 = ContadorTotalA3 + Contador24;
@@ -883,7 +891,7 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                         #region Capturar valores do Contador de Impressão A3 colorido
                         try
                         {
-                            Regex r25 = new Regex("SRA3-Brilhoso</p></td><td><p>", RegexOptions.IgnoreCase);
+                            Regex r25 = new Regex("SRA3-Brilhoso</p></td><td><p>.*[0-9]", RegexOptions.IgnoreCase);
                             MatchCollection matches25 = r25.Matches(pBlocoImpAB);
                             int Contador25 = ObterContador(matches25[0].Value.Substring(13));
                             ContadorTotalA3 = ContadorTotalA3 + Contador25;
@@ -895,7 +903,7 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                         #region Capturar valores do Contador de Impressão A3 colorido
                         try
                         {
-                            Regex r26 = new Regex("SRA3-Papel Pesado</p></td><td><p>", RegexOptions.IgnoreCase);
+                            Regex r26 = new Regex("SRA3-Papel Pesado</p></td><td><p>.*[0-9]", RegexOptions.IgnoreCase);
                             MatchCollection matches26 = r26.Matches(pBlocoImpAB);
                             int Contador26 = ObterContador(matches26[0].Value.Substring(13));
                             ContadorTotalA3 = ContadorTotalA3 + Contador26;
@@ -909,7 +917,7 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                         {
                             // The first "Total" row in the colour section is taken as the overall
                             // colour count. It replaces ContadorColor rather than adding to it.
-                            Regex r27 = new Regex("Total</p></td><td><p>", RegexOptions.IgnoreCase);
+                            Regex r27 = new Regex("Total</p></td><td><p>.*[0-9]", RegexOptions.IgnoreCase);
                             MatchCollection matches27 = r27.Matches(pBlocoImpAB);
                             int Contador27 = ObterContador(matches27[0].Value.Substring(13));
                             ContadorColor = Contador27;

@@ -157,6 +157,7 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                 StreamReader sr = new StreamReader((resposta.GetResponseStream()), enc);
 
                 string leitura = sr.ReadToEnd();
+                resposta.Close();
                 leitura = leitura.Replace("&nbsp;", " ");
 
                 if (!string.IsNullOrEmpty(leitura))
@@ -229,6 +230,7 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                 StreamReader sr = new StreamReader((resposta.GetResponseStream()), enc);
 
                 string leitura = sr.ReadToEnd();
+                resposta.Close();
                 // Non-breaking space entities become plain spaces, so the label patterns match
                 // text that the page renders with &nbsp;.
                 leitura = leitura.Replace("&nbsp;", " ");
@@ -253,12 +255,15 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                         {
                             int index = leitura.IndexOf("Color Level 2 Impressions");
                             // The label is assumed to sit 30 characters before the number and 45
-                            // characters are taken after it; if the label is missing, IndexOf
-                            // gives -1, the read starts at position 29, and ObterContador receives
-                            // unrelated text.
+                            // characters are taken after it. A missing label throws, which sends
+                            // control to the Portuguese labels.
+                            if (index < 0)
+                                throw new InvalidOperationException("Color Level 2 Impressions");
                             string testestring = leitura.Substring(index + 30, 45);
                             int cor2 = ObterContador(testestring);
                             index = leitura.IndexOf("Color Level 3 Impressions");
+                            if (index < 0)
+                                throw new InvalidOperationException("Color Level 3 Impressions");
                             testestring = leitura.Substring(index + 30, 45);
                             int cor3 = ObterContador(testestring);
                             // A page that lists colour use only by level reports the total as the
@@ -271,9 +276,13 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                             // Same layout with Portuguese labels. Any exception here reaches the
                             // outer catch and the method returns 0.
                             int index = leitura.IndexOf("Impressões em cores do nível 2");
+                            if (index < 0)
+                                throw new InvalidOperationException("Impressões em cores do nível 2");
                             string testestring = leitura.Substring(index + 30, 45);
                             int cor2 = ObterContador(testestring);
                             index = leitura.IndexOf("Impressões em cores do nível 3");
+                            if (index < 0)
+                                throw new InvalidOperationException("Impressões em cores do nível 3");
                             testestring = leitura.Substring(index + 30, 45);
                             int cor3 = ObterContador(testestring);
                             retorno = cor2 + cor3;

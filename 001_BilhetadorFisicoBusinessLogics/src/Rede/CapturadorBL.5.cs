@@ -74,7 +74,7 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                                 // order black, cyan, magenta, yellow. A description holding none
                                 // of them leaves foiCapturado false and the row is dropped.
                                 if (cor.ToUpper().Contains("BLACK") || cor.ToUpper().Contains("PRETO")) { entToner.TIPO_TONER = new TIPO_TONER() { TIPO_TONER_ID = 1, TIPO_TONER_DESCRICAO = "Preto" }; entToner.TIPO_TONER_ID = 1; foiCapturado = true; }
-                                else if (cor.ToUpper().Contains("CYAN") ||cor.Contains("CIANO")) { entToner.TIPO_TONER = new TIPO_TONER() { TIPO_TONER_ID = 2, TIPO_TONER_DESCRICAO = "Ciano" }; entToner.TIPO_TONER_ID = 2; foiCapturado = true; }
+                                else if (cor.ToUpper().Contains("CYAN") ||cor.ToUpper().Contains("CIANO")) { entToner.TIPO_TONER = new TIPO_TONER() { TIPO_TONER_ID = 2, TIPO_TONER_DESCRICAO = "Ciano" }; entToner.TIPO_TONER_ID = 2; foiCapturado = true; }
                                 else if (cor.ToUpper().Contains("MAGENTA")) { entToner.TIPO_TONER = new TIPO_TONER() { TIPO_TONER_ID = 3, TIPO_TONER_DESCRICAO = "Magenta" }; entToner.TIPO_TONER_ID = 3; foiCapturado = true; }
                                 else if (cor.ToUpper().Contains("YELLOW") || cor.ToUpper().Contains("AMARELO")) { entToner.TIPO_TONER = new TIPO_TONER() { TIPO_TONER_ID = 4, TIPO_TONER_DESCRICAO = "Amarelo" }; entToner.TIPO_TONER_ID = 4; foiCapturado = true; }
                                 else foiCapturado = false;
@@ -182,6 +182,7 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                                     HttpWebResponse pageResponseStatus = (HttpWebResponse)(pageRequestStatus.GetResponse());
                                     StreamReader srStatus = new StreamReader(pageResponseStatus.GetResponseStream(), GB2312);
                                     tx = srStatus.ReadToEnd();
+                                    pageResponseStatus.Close();
                                     tx = tx.Replace("&nbsp;", " ");
                                     pageRequest = (HttpWebRequest)WebRequest.Create("http://" + ip.Trim() + "/cgi-bin/dynamic/printer/config/reports/MenusPage.html");
                                     pageResponse = (HttpWebResponse)(pageRequest.GetResponse());
@@ -209,6 +210,7 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                             // are replaced so the label searches below can match plain spaces.
                             StreamReader sr2 = new StreamReader(pageResponse.GetResponseStream(), GB2312);
                             pagina = sr2.ReadToEnd();
+                            pageResponse.Close();
                             pagina = pagina.Replace("&nbsp;", " ");
 
                             if (!string.IsNullOrEmpty(pagina))
@@ -738,6 +740,7 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                                             pageResponse = (HttpWebResponse)(pageRequest.GetResponse());
                                             StreamReader sr = new StreamReader(pageResponse.GetResponseStream(), GB2312);
                                             string x = sr.ReadToEnd();
+                                            pageResponse.Close();
                                             x = x.Replace("&nbsp;", " ");
                                             // This literal is the accented kit label as it reads
                                             // when UTF-8 page bytes are decoded with code page
@@ -1224,6 +1227,7 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                             StreamReader sr = new StreamReader(pageResponse.GetResponseStream(), GB2312);
 
                             string pagina = sr.ReadToEnd();
+                            pageResponse.Close();
                             pagina = pagina.Replace("&nbsp;", " ");
 
                             if (!string.IsNullOrEmpty(pagina))
@@ -1298,7 +1302,7 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                                             TONER entToner = new TONER();
                                             entToner.CONTADOR_TONER = new List<CONTADOR_TONER>();
                                             entToner.TIPO_TONER_ID = 2;
-                                            entToner.TIPO_TONER = new TIPO_TONER() { TIPO_TONER_ID = 1, TIPO_TONER_DESCRICAO = "Ciano" };
+                                            entToner.TIPO_TONER = new TIPO_TONER() { TIPO_TONER_ID = 2, TIPO_TONER_DESCRICAO = "Ciano" };
                                             entToner.TONER_SERIAL = "";
 
                                             CONTADOR_TONER entContadorToner = new CONTADOR_TONER();
@@ -1328,7 +1332,7 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                                             TONER entToner = new TONER();
                                             entToner.CONTADOR_TONER = new List<CONTADOR_TONER>();
                                             entToner.TIPO_TONER_ID = 3;
-                                            entToner.TIPO_TONER = new TIPO_TONER() { TIPO_TONER_ID = 1, TIPO_TONER_DESCRICAO = "Magenta" };
+                                            entToner.TIPO_TONER = new TIPO_TONER() { TIPO_TONER_ID = 3, TIPO_TONER_DESCRICAO = "Magenta" };
                                             entToner.TONER_SERIAL = "";
 
                                             CONTADOR_TONER entContadorToner = new CONTADOR_TONER();
@@ -1359,7 +1363,7 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                                             TONER entToner = new TONER();
                                             entToner.CONTADOR_TONER = new List<CONTADOR_TONER>();
                                             entToner.TIPO_TONER_ID = 4;
-                                            entToner.TIPO_TONER = new TIPO_TONER() { TIPO_TONER_ID = 1, TIPO_TONER_DESCRICAO = "Amarelo" };
+                                            entToner.TIPO_TONER = new TIPO_TONER() { TIPO_TONER_ID = 4, TIPO_TONER_DESCRICAO = "Amarelo" };
                                             entToner.TONER_SERIAL = "";
 
                                             CONTADOR_TONER entContadorToner = new CONTADOR_TONER();
@@ -1481,8 +1485,8 @@ namespace BilhetadorFisico.BusinessLogics.Rede
 
                             // Consumables are matched by their exact English key. When no entry
                             // exists, a new one is built with the device's own description as its
-                            // key and a fixed consumable id, then appended to the caller's list.
-                            // Table rows 2 to 7 are read in order inside one try, so the first
+                            // key and a fixed consumable id, then appended to the caller's list;
+                            // an entry already in the list is updated in place. Table rows 2 to 7 are read in order inside one try, so the first
                             // failure stops the remaining items.
                             CONSUMIVEL_WEB entConsumivelFusor = consumiveis.Where(ct => ct._ChaveDeBusca == "Fuser").FirstOrDefault();
                             if (entConsumivelFusor == null)
@@ -1499,7 +1503,8 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                             // capacity, for example 30000 × 100 / 50000 = 60.
                             int percentagem = Convert.ToInt32((paginasimpressas * 100) / qtdpaginas);
                             entConsumivelFusor._Qtde = percentagem.ToString();
-                            consumiveis.Add(entConsumivelFusor);
+                            if (!consumiveis.Contains(entConsumivelFusor))
+                                consumiveis.Add(entConsumivelFusor);
 
                             CONSUMIVEL_WEB entConsumivelUni = consumiveis.Where(ct => ct._ChaveDeBusca == "Transfer Roller").FirstOrDefault();
                             if (entConsumivelUni == null)
@@ -1507,13 +1512,14 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                                 entConsumivelUni = new CONSUMIVEL_WEB();
                                 entConsumivelUni._ChaveDeBusca = ObterDadosSNMP(ip, ".1.3.6.1.2.1.43.11.1.1.6.1.3");
                                 entConsumivelUni._idConsumivel = 141;
-                                entConsumivelUni._Data = DateTime.Now;
                             }
+                            entConsumivelUni._Data = DateTime.Now;
                             int qtdpaginasl = Convert.ToInt32(ObterDadosSNMP(ip, ".1.3.6.1.2.1.43.11.1.1.8.1.3"));
                             int pagaslaser = Convert.ToInt32(ObterDadosSNMP(ip, ".1.3.6.1.2.1.43.11.1.1.9.1.3"));
                             int fimpermitidol = Convert.ToInt32((pagaslaser * 100) / qtdpaginasl);
                             entConsumivelUni._Qtde = fimpermitidol.ToString();
-                            consumiveis.Add(entConsumivelUni);
+                            if (!consumiveis.Contains(entConsumivelUni))
+                                consumiveis.Add(entConsumivelUni);
 
                             CONSUMIVEL_WEB entConsumivelKit = consumiveis.Where(ct => ct._ChaveDeBusca == "MP Roller").FirstOrDefault();
                             if (entConsumivelKit == null)
@@ -1527,7 +1533,8 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                             int paginaslaser = Convert.ToInt32(ObterDadosSNMP(ip, ".1.3.6.1.2.1.43.11.1.1.9.1.4"));
                             int fimpermitidolaser = Convert.ToInt32((paginaslaser * 100) / qtdpaginase);
                             entConsumivelKit._Qtde = fimpermitidolaser.ToString();
-                            consumiveis.Add(entConsumivelKit);
+                            if (!consumiveis.Contains(entConsumivelKit))
+                                consumiveis.Add(entConsumivelKit);
 
                             CONSUMIVEL_WEB entConsumivelKit2 = consumiveis.Where(ct => ct._ChaveDeBusca == "MP Retard Roller").FirstOrDefault();
                             if (entConsumivelKit2 == null)
@@ -1535,13 +1542,14 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                                 entConsumivelKit2 = new CONSUMIVEL_WEB();
                                 entConsumivelKit2._ChaveDeBusca = ObterDadosSNMP(ip, ".1.3.6.1.2.1.43.11.1.1.6.1.5");
                                 entConsumivelKit2._idConsumivel = 143;
-                                entConsumivelKit2._Data = DateTime.Now;
                             }
+                            entConsumivelKit2._Data = DateTime.Now;
                             int qtdpaginase0 = Convert.ToInt32(ObterDadosSNMP(ip, ".1.3.6.1.2.1.43.11.1.1.8.1.5"));
                             int paginaslaser0 = Convert.ToInt32(ObterDadosSNMP(ip, ".1.3.6.1.2.1.43.11.1.1.9.1.5"));
                             int fimpermitidolaser0 = Convert.ToInt32((paginaslaser0 * 100) / qtdpaginase0);
                             entConsumivelKit2._Qtde = fimpermitidolaser0.ToString();
-                            consumiveis.Add(entConsumivelKit2);
+                            if (!consumiveis.Contains(entConsumivelKit2))
+                                consumiveis.Add(entConsumivelKit2);
 
                             CONSUMIVEL_WEB entConsumivelKit3 = consumiveis.Where(ct => ct._ChaveDeBusca == "Tray 1 Roller").FirstOrDefault();
                             if (entConsumivelKit3 == null)
@@ -1555,7 +1563,8 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                             int paginaslaser1 = Convert.ToInt32(ObterDadosSNMP(ip, ".1.3.6.1.2.1.43.11.1.1.9.1.6"));
                             int fimpermitidolaser1 = Convert.ToInt32((paginaslaser1 * 100) / qtdpaginase1);
                             entConsumivelKit3._Qtde = fimpermitidolaser1.ToString();
-                            consumiveis.Add(entConsumivelKit3);
+                            if (!consumiveis.Contains(entConsumivelKit3))
+                                consumiveis.Add(entConsumivelKit3);
 
                             CONSUMIVEL_WEB entConsumivelKit4 = consumiveis.Where(ct => ct._ChaveDeBusca == "Tray 1 Retard Roller").FirstOrDefault();
                             if (entConsumivelKit4 == null)
@@ -1569,7 +1578,8 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                             int paginaslaser2 = Convert.ToInt32(ObterDadosSNMP(ip, ".1.3.6.1.2.1.43.11.1.1.9.1.7"));
                             int fimpermitidolaser2 = Convert.ToInt32((paginaslaser2 * 100) / qtdpaginase2);
                             entConsumivelKit4._Qtde = fimpermitidolaser2.ToString();
-                            consumiveis.Add(entConsumivelKit4);
+                            if (!consumiveis.Contains(entConsumivelKit4))
+                                consumiveis.Add(entConsumivelKit4);
                         }
                         catch
                         {
@@ -1740,7 +1750,8 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                             int paginasimpressas = Convert.ToInt32(ObterDadosSNMP(ip, ".1.3.6.1.2.1.43.11.1.1.9.1.6"));
                             int percentagem = Convert.ToInt32((paginasimpressas * 100) / qtdpaginas);
                             entConsumivelFusor._Qtde = percentagem.ToString();
-                            consumiveis.Add(entConsumivelFusor);
+                            if (!consumiveis.Contains(entConsumivelFusor))
+                                consumiveis.Add(entConsumivelFusor);
 
                             CONSUMIVEL_WEB entConsumivelUni = consumiveis.Where(ct => ct._ChaveDeBusca == "Transfer Roller").FirstOrDefault();
                             if (entConsumivelUni == null)
@@ -1748,13 +1759,14 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                                 entConsumivelUni = new CONSUMIVEL_WEB();
                                 entConsumivelUni._ChaveDeBusca = ObterDadosSNMP(ip, ".1.3.6.1.2.1.43.11.1.1.6.1.5");
                                 entConsumivelUni._idConsumivel = 141;
-                                entConsumivelUni._Data = DateTime.Now;
                             }
+                            entConsumivelUni._Data = DateTime.Now;
                             int qtdpaginasl = Convert.ToInt32(ObterDadosSNMP(ip, ".1.3.6.1.2.1.43.11.1.1.8.1.5"));
                             int pagaslaser = Convert.ToInt32(ObterDadosSNMP(ip, ".1.3.6.1.2.1.43.11.1.1.9.1.5"));
                             int fimpermitidol = Convert.ToInt32((pagaslaser * 100) / qtdpaginasl);
                             entConsumivelUni._Qtde = fimpermitidol.ToString();
-                            consumiveis.Add(entConsumivelUni);
+                            if (!consumiveis.Contains(entConsumivelUni))
+                                consumiveis.Add(entConsumivelUni);
 
                             CONSUMIVEL_WEB entConsumivelKit = consumiveis.Where(ct => ct._ChaveDeBusca == "MP Roller").FirstOrDefault();
                             if (entConsumivelKit == null)
@@ -1768,7 +1780,8 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                             int paginaslaser = Convert.ToInt32(ObterDadosSNMP(ip, ".1.3.6.1.2.1.43.11.1.1.9.1.4"));
                             int fimpermitidolaser = Convert.ToInt32((paginaslaser * 100) / qtdpaginase);
                             entConsumivelKit._Qtde = fimpermitidolaser.ToString();
-                            consumiveis.Add(entConsumivelKit);
+                            if (!consumiveis.Contains(entConsumivelKit))
+                                consumiveis.Add(entConsumivelKit);
 
                             CONSUMIVEL_WEB entConsumivelKit2 = consumiveis.Where(ct => ct._ChaveDeBusca == "MP Retard Roller").FirstOrDefault();
                             if (entConsumivelKit2 == null)
@@ -1776,13 +1789,14 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                                 entConsumivelKit2 = new CONSUMIVEL_WEB();
                                 entConsumivelKit2._ChaveDeBusca = ObterDadosSNMP(ip, ".1.3.6.1.2.1.43.11.1.1.6.1.5");
                                 entConsumivelKit2._idConsumivel = 143;
-                                entConsumivelKit2._Data = DateTime.Now;
                             }
+                            entConsumivelKit2._Data = DateTime.Now;
                             int qtdpaginase0 = Convert.ToInt32(ObterDadosSNMP(ip, ".1.3.6.1.2.1.43.11.1.1.8.1.5"));
                             int paginaslaser0 = Convert.ToInt32(ObterDadosSNMP(ip, ".1.3.6.1.2.1.43.11.1.1.9.1.5"));
                             int fimpermitidolaser0 = Convert.ToInt32((paginaslaser0 * 100) / qtdpaginase0);
                             entConsumivelKit2._Qtde = fimpermitidolaser0.ToString();
-                            consumiveis.Add(entConsumivelKit2);
+                            if (!consumiveis.Contains(entConsumivelKit2))
+                                consumiveis.Add(entConsumivelKit2);
 
                             CONSUMIVEL_WEB entConsumivelKit3 = consumiveis.Where(ct => ct._ChaveDeBusca == "Tray 1 Roller").FirstOrDefault();
                             if (entConsumivelKit3 == null)
@@ -1796,7 +1810,8 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                             int paginaslaser1 = Convert.ToInt32(ObterDadosSNMP(ip, ".1.3.6.1.2.1.43.11.1.1.9.1.6"));
                             int fimpermitidolaser1 = Convert.ToInt32((paginaslaser1 * 100) / qtdpaginase1);
                             entConsumivelKit3._Qtde = fimpermitidolaser1.ToString();
-                            consumiveis.Add(entConsumivelKit3);
+                            if (!consumiveis.Contains(entConsumivelKit3))
+                                consumiveis.Add(entConsumivelKit3);
 
                             CONSUMIVEL_WEB entConsumivelKit4 = consumiveis.Where(ct => ct._ChaveDeBusca == "Tray 1 Retard Roller").FirstOrDefault();
                             if (entConsumivelKit4 == null)
@@ -1810,7 +1825,8 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                             int paginaslaser2 = Convert.ToInt32(ObterDadosSNMP(ip, ".1.3.6.1.2.1.43.11.1.1.9.1.7"));
                             int fimpermitidolaser2 = Convert.ToInt32((paginaslaser2 * 100) / qtdpaginase2);
                             entConsumivelKit4._Qtde = fimpermitidolaser2.ToString();
-                            consumiveis.Add(entConsumivelKit4);
+                            if (!consumiveis.Contains(entConsumivelKit4))
+                                consumiveis.Add(entConsumivelKit4);
                         }
                         catch
                         {
@@ -1871,7 +1887,8 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                             int paginasimpressas = Convert.ToInt32(ObterDadosSNMP(ip, ".1.3.6.1.2.1.43.11.1.1.9.1.3"));
                             int percentagem = Convert.ToInt32((paginasimpressas * 100) / qtdpaginas);
                             entConsumivelFusor._Qtde = percentagem.ToString();
-                            consumiveis.Add(entConsumivelFusor);
+                            if (!consumiveis.Contains(entConsumivelFusor))
+                                consumiveis.Add(entConsumivelFusor);
 
                             CONSUMIVEL_WEB entConsumivelUni = consumiveis.Where(ct => ct._ChaveDeBusca == "Transfer Roller").FirstOrDefault();
                             if (entConsumivelUni == null)
@@ -1879,13 +1896,14 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                                 entConsumivelUni = new CONSUMIVEL_WEB();
                                 entConsumivelUni._ChaveDeBusca = ObterDadosSNMP(ip, ".1.3.6.1.2.1.43.11.1.1.6.1.4");
                                 entConsumivelUni._idConsumivel = 141;
-                                entConsumivelUni._Data = DateTime.Now;
                             }
+                            entConsumivelUni._Data = DateTime.Now;
                             int qtdpaginasl = Convert.ToInt32(ObterDadosSNMP(ip, ".1.3.6.1.2.1.43.11.1.1.8.1.4"));
                             int pagaslaser = Convert.ToInt32(ObterDadosSNMP(ip, ".1.3.6.1.2.1.43.11.1.1.9.1.4"));
                             int fimpermitidol = Convert.ToInt32((pagaslaser * 100) / qtdpaginasl);
                             entConsumivelUni._Qtde = fimpermitidol.ToString();
-                            consumiveis.Add(entConsumivelUni);
+                            if (!consumiveis.Contains(entConsumivelUni))
+                                consumiveis.Add(entConsumivelUni);
 
                             CONSUMIVEL_WEB entConsumivelKit = consumiveis.Where(ct => ct._ChaveDeBusca == "MP Roller").FirstOrDefault();
                             if (entConsumivelKit == null)
@@ -1899,7 +1917,8 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                             int paginaslaser = Convert.ToInt32(ObterDadosSNMP(ip, ".1.3.6.1.2.1.43.11.1.1.9.1.7"));
                             int fimpermitidolaser = Convert.ToInt32((paginaslaser * 100) / qtdpaginase);
                             entConsumivelKit._Qtde = fimpermitidolaser.ToString();
-                            consumiveis.Add(entConsumivelKit);
+                            if (!consumiveis.Contains(entConsumivelKit))
+                                consumiveis.Add(entConsumivelKit);
 
                             CONSUMIVEL_WEB entConsumivelKit2 = consumiveis.Where(ct => ct._ChaveDeBusca == "MP Holder Pad").FirstOrDefault();
                             if (entConsumivelKit2 == null)
@@ -1907,13 +1926,14 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                                 entConsumivelKit2 = new CONSUMIVEL_WEB();
                                 entConsumivelKit2._ChaveDeBusca = ObterDadosSNMP(ip, ".1.3.6.1.2.1.43.11.1.1.6.1.9");
                                 entConsumivelKit2._idConsumivel = 143;
-                                entConsumivelKit2._Data = DateTime.Now;
                             }
+                            entConsumivelKit2._Data = DateTime.Now;
                             int qtdpaginase0 = Convert.ToInt32(ObterDadosSNMP(ip, ".1.3.6.1.2.1.43.11.1.1.8.1.9"));
                             int paginaslaser0 = Convert.ToInt32(ObterDadosSNMP(ip, ".1.3.6.1.2.1.43.11.1.1.9.1.9"));
                             int fimpermitidolaser0 = Convert.ToInt32((paginaslaser0 * 100) / qtdpaginase0);
                             entConsumivelKit2._Qtde = fimpermitidolaser0.ToString();
-                            consumiveis.Add(entConsumivelKit2);
+                            if (!consumiveis.Contains(entConsumivelKit2))
+                                consumiveis.Add(entConsumivelKit2);
 
                             CONSUMIVEL_WEB entConsumivelKit3 = consumiveis.Where(ct => ct._ChaveDeBusca == "Tray 1 Roller").FirstOrDefault();
                             if (entConsumivelKit3 == null)
@@ -1927,7 +1947,8 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                             int paginaslaser1 = Convert.ToInt32(ObterDadosSNMP(ip, ".1.3.6.1.2.1.43.11.1.1.9.1.8"));
                             int fimpermitidolaser1 = Convert.ToInt32((paginaslaser1 * 100) / qtdpaginase1);
                             entConsumivelKit3._Qtde = fimpermitidolaser1.ToString();
-                            consumiveis.Add(entConsumivelKit3);
+                            if (!consumiveis.Contains(entConsumivelKit3))
+                                consumiveis.Add(entConsumivelKit3);
 
                             CONSUMIVEL_WEB entConsumivelKit4 = consumiveis.Where(ct => ct._ChaveDeBusca == "Black Image Unit").FirstOrDefault();
                             if (entConsumivelKit4 == null)
@@ -1941,7 +1962,8 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                             int paginaslaser2 = Convert.ToInt32(ObterDadosSNMP(ip, ".1.3.6.1.2.1.43.11.1.1.9.1.2"));
                             int fimpermitidolaser2 = Convert.ToInt32((paginaslaser2 * 100) / qtdpaginase2);
                             entConsumivelKit4._Qtde = fimpermitidolaser2.ToString();
-                            consumiveis.Add(entConsumivelKit4);
+                            if (!consumiveis.Contains(entConsumivelKit4))
+                                consumiveis.Add(entConsumivelKit4);
                         }
                         catch
                         {
@@ -1965,6 +1987,7 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                             StreamReader sr = new StreamReader(pageResponse.GetResponseStream(), GB2312);
 
                             string pagina = sr.ReadToEnd();
+                            pageResponse.Close();
                             pagina = pagina.Replace("&nbsp;", " ");
 
                             if (!string.IsNullOrEmpty(pagina))
@@ -2125,6 +2148,7 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                             StreamReader sr = new StreamReader(pageResponse.GetResponseStream(), GB2312);
 
                             string pagina = sr.ReadToEnd();
+                            pageResponse.Close();
                             pagina = pagina.Replace("&nbsp;", " ");
 
                             if (!string.IsNullOrEmpty(pagina))
@@ -2824,7 +2848,8 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                             // = 60.
                             int fimpe = Convert.ToInt32((qtppag * 100) / qtpag);
                             entConsumivelPreto._Qtde = fimpe.ToString();
-                            consumiveis.Add(entConsumivelPreto);
+                            if (!consumiveis.Contains(entConsumivelPreto))
+                                consumiveis.Add(entConsumivelPreto);
                         }
                         catch
                         {
@@ -2845,7 +2870,8 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                             int qtppag0 = Convert.ToInt32(ObterDadosSNMP(ip, ".1.3.6.1.2.1.43.11.1.1.9.1.6"));
                             int fimpe0 = Convert.ToInt32((qtppag0 * 100) / qtpag0);
                             entConsumivelCiano._Qtde = fimpe0.ToString();
-                            consumiveis.Add(entConsumivelCiano);
+                            if (!consumiveis.Contains(entConsumivelCiano))
+                                consumiveis.Add(entConsumivelCiano);
                         }
                         catch
                         {
@@ -2867,7 +2893,8 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                             int qtppag1 = Convert.ToInt32(ObterDadosSNMP(ip, ".1.3.6.1.2.1.43.11.1.1.9.1.7"));
                             int fimpe1 = Convert.ToInt32((qtppag1 * 100) / qtpag1);
                             entConsumivelMagenta._Qtde = fimpe1.ToString();
-                            consumiveis.Add(entConsumivelMagenta);
+                            if (!consumiveis.Contains(entConsumivelMagenta))
+                                consumiveis.Add(entConsumivelMagenta);
                         }
                         catch
                         {
@@ -2888,7 +2915,8 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                             int qtppag2 = Convert.ToInt32(ObterDadosSNMP(ip, ".1.3.6.1.2.1.43.11.1.1.9.1.8"));
                             int fimpe2 = Convert.ToInt32((qtppag2 * 100) / qtpag2);
                             entConsumivelAmarelo._Qtde = fimpe2.ToString();
-                            consumiveis.Add(entConsumivelAmarelo);
+                            if (!consumiveis.Contains(entConsumivelAmarelo))
+                                consumiveis.Add(entConsumivelAmarelo);
                         }
                         catch
                         {
@@ -2912,7 +2940,8 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                             int pag1 = bpag - Convert.ToInt32(ObterDadosSNMP(ip, ".1.3.6.1.2.1.43.11.1.1.9.1.9"));
                             int bel = Convert.ToInt32((pag1 * 100) / bpag);
                             entConsumivelBelt._Qtde = bel.ToString();
-                            consumiveis.Add(entConsumivelBelt);
+                            if (!consumiveis.Contains(entConsumivelBelt))
+                                consumiveis.Add(entConsumivelBelt);
                         }
                         catch
                         {
@@ -2932,7 +2961,8 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                             int spag1 = bpag1 - Convert.ToInt32(ObterDadosSNMP(ip, ".1.3.6.1.2.1.43.11.1.1.9.1.10"));
                             int beli = Convert.ToInt32((spag1 * 100) / bpag1);
                             entConsumivelFuser._Qtde = beli.ToString();
-                            consumiveis.Add(entConsumivelFuser);
+                            if (!consumiveis.Contains(entConsumivelFuser))
+                                consumiveis.Add(entConsumivelFuser);
                         }
                         catch
                         {
@@ -2955,7 +2985,8 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                             int qtppag = Convert.ToInt32(ObterDadosSNMP(ip, ".1.3.6.1.2.1.43.11.1.1.9.1.2"));
                             int fimpe = Convert.ToInt32((qtppag * 100) / qtpag);
                             entConsumivelPreto._Qtde = fimpe.ToString();
-                            consumiveis.Add(entConsumivelPreto);
+                            if (!consumiveis.Contains(entConsumivelPreto))
+                                consumiveis.Add(entConsumivelPreto);
                         }
                         catch
                         {
@@ -3022,7 +3053,8 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                             int qtppag = Convert.ToInt32(ObterDadosSNMP(ip, ".1.3.6.1.2.1.43.11.1.1.9.1.2"));
                             int fimpe = Convert.ToInt32((qtppag * 100) / qtpag);
                             entConsumivelPreto._Qtde = fimpe.ToString();
-                            consumiveis.Add(entConsumivelPreto);
+                            if (!consumiveis.Contains(entConsumivelPreto))
+                                consumiveis.Add(entConsumivelPreto);
                         }
                         catch
                         {
@@ -3151,7 +3183,8 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                             int qtppag = Convert.ToInt32(ObterDadosSNMP(ip, ".1.3.6.1.2.1.43.11.1.1.9.1.2"));
                             int fimpe = Convert.ToInt32((qtppag * 100) / qtpag);
                             entConsumivelPreto._Qtde = fimpe.ToString();
-                            consumiveis.Add(entConsumivelPreto);
+                            if (!consumiveis.Contains(entConsumivelPreto))
+                                consumiveis.Add(entConsumivelPreto);
                         }
                         catch
                         {

@@ -112,8 +112,8 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                 if (!string.IsNullOrEmpty(numero))
                     return numero;
 
-                // The second pass keeps comecar from the first, so once '=' was seen in the first
-                // window, characters from the new offset are taken at once.
+                // The second pass starts afresh and takes the value after '>'.
+                comecar = false;
                 foreach (char testec in strNumeros.ToCharArray(29, 30))
                 {
                     if (comecar)
@@ -368,7 +368,8 @@ namespace BilhetadorFisico.BusinessLogics.Rede
             if (!string.IsNullOrEmpty(numero))
                 return numero;
 
-            // As in the serial reader, the second pass keeps comecar from the first pass.
+            // As in the serial reader, the second pass starts afresh.
+            comecar = false;
             foreach (char testec in strNumeros.ToCharArray(28, 30))
             {
                 if (comecar)
@@ -434,9 +435,9 @@ namespace BilhetadorFisico.BusinessLogics.Rede
 
                 string strTexto = texto.Substring(texto.IndexOf(mc[0].Value) + mc[0].Value.Length, 10);
                 // The page date is taken as year-month-day at fixed positions and rebuilt as
-                // day-month-year; for "2020-03-15" this gives "15-03-2020", which is then parsed
-                // with the culture of the current thread.
-                return Convert.ToDateTime(strTexto.Substring(8, 2) + "-" + strTexto.Substring(5, 2) + "-" + strTexto.Substring(0, 4));
+                // day-month-year; for "2020-03-15" this gives "15-03-2020", which is parsed in
+                // that order whatever the culture of the current thread.
+                return DateTime.ParseExact(strTexto.Substring(8, 2) + "-" + strTexto.Substring(5, 2) + "-" + strTexto.Substring(0, 4), "dd-MM-yyyy", System.Globalization.CultureInfo.InvariantCulture);
             }
             catch
             {
@@ -613,17 +614,24 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                 {
                     totalColor = 0;
                 }
-                // This read and the next are outside any inner try, so a failure here drops to the
-                // outer catch and the method returns 0, leaving contColor untouched and Copia and
-                // duplex at 0.
-                result = snmp.Get(SnmpVersion.Ver1, new string[] { ".1.3.6.1.4.1.2385.1.1.19.2.1.3.5.4.61" });
+                // Like the other counters, black and yellow each stay 0 when their read fails.
+                int totalB = 0;
+                try
+                {
+                    result = snmp.Get(SnmpVersion.Ver1, new string[] { ".1.3.6.1.4.1.2385.1.1.19.2.1.3.5.4.61" });
 
-                //Preto
-                int totalB = Convert.ToInt32(result.ElementAt(0).Value.ToString());
-                result = snmp.Get(SnmpVersion.Ver1, new string[] { ".1.3.6.1.4.1.2385.1.1.19.2.1.3.5.4.63" });
+                    //Preto
+                    totalB = Convert.ToInt32(result.ElementAt(0).Value.ToString());
+                }
+                catch { }
+                try
+                {
+                    result = snmp.Get(SnmpVersion.Ver1, new string[] { ".1.3.6.1.4.1.2385.1.1.19.2.1.3.5.4.63" });
 
-                int cAmarelo = Convert.ToInt32(result.ElementAt(0).Value.ToString());
-                totBW += cAmarelo;
+                    int cAmarelo = Convert.ToInt32(result.ElementAt(0).Value.ToString());
+                    totBW += cAmarelo;
+                }
+                catch { }
                 try
                 {
                     result = snmp.Get(SnmpVersion.Ver1, new string[] { ".1.3.6.1.4.1.2385.1.1.19.2.1.3.5.4.64" });
@@ -812,6 +820,7 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                 Encoding enc = Encoding.GetEncoding(1252);
                 StreamReader loResponseStream = new StreamReader(res.GetResponseStream(), enc);
                 string Response = loResponseStream.ReadToEnd();
+                res.Close();
                 Response = Response.Replace("&nbsp;", " ");
                 // The level is read from 90 characters starting at "Toner"; a missing label or a
                 // shorter page lands in the catch and returns 0.
@@ -854,6 +863,7 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                 Encoding enc = Encoding.GetEncoding(1252);
                 StreamReader loResponseStream = new StreamReader(res.GetResponseStream(), enc);
                 string Response = loResponseStream.ReadToEnd();
+                res.Close();
                 Response = Response.Replace("&nbsp;", " ");
                 try
                 {

@@ -30,6 +30,7 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                 StreamReader streamReaderFirmware = new StreamReader(responseFirmware.GetResponseStream(), encodeFirmware);
 
                 string html = streamReaderFirmware.ReadToEnd();
+                responseFirmware.Close();
                 // &nbsp; is turned into a plain space before any fixed-width windows are cut, so
                 // the offsets count it as one character.
                 html = html.Replace("&nbsp;", " ");
@@ -100,6 +101,7 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                 StreamReader streamReader = new StreamReader(response.GetResponseStream(), encode);
 
                 string html = streamReader.ReadToEnd();
+                response.Close();
                 html = html.Replace("&nbsp;", " ");
 
                 // Every consumable block throws if its label is absent or the window runs past the
@@ -108,6 +110,8 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                 string htmlFirmware = string.Empty;
 
                 // Drum Unit
+                if (html.IndexOf("Drum Unit") < 0)
+                    throw new InvalidOperationException("Drum Unit");
                 if (Fabricante.ToUpper().Contains("8890"))
                     htmlFirmware = html.Substring(html.IndexOf("Drum Unit") + 120, 90);
                 else
@@ -117,6 +121,8 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                 DrumUnit = retorno;
 
                 // Fuser Unit
+                if (html.IndexOf("Fuser Unit") < 0)
+                    throw new InvalidOperationException("Fuser Unit");
                 if (Fabricante.ToUpper().Contains("8890"))
                     htmlFirmware = html.Substring(html.IndexOf("Fuser Unit") + 120, 90);
                 else
@@ -126,6 +132,8 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                 FuserUnit = retorno;
 
                 // Laser Unit
+                if (html.IndexOf("Laser Unit") < 0)
+                    throw new InvalidOperationException("Laser Unit");
                 if (Fabricante.ToUpper().Contains("8890"))
                     htmlFirmware = html.Substring(html.IndexOf("Laser Unit") + 120, 90);
                 else
@@ -135,6 +143,8 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                 LaserUnit = retorno;
 
                 // Paper Feeding Kit MP
+                if (html.IndexOf("Paper Feeding Kit MP") < 0)
+                    throw new InvalidOperationException("Paper Feeding Kit MP");
                 if (Fabricante.ToUpper().Contains("8890"))
                     htmlFirmware = html.Substring(html.IndexOf("Paper Feeding Kit MP") + 120, 90);
                 else
@@ -144,6 +154,8 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                 PaperFeedingKitMP = retorno;
 
                 // Paper Feeding Kit 1
+                if (html.IndexOf("Paper Feeding Kit 1") < 0)
+                    throw new InvalidOperationException("Paper Feeding Kit 1");
                 if (Fabricante.ToUpper().Contains("8890"))
                     htmlFirmware = html.Substring(html.IndexOf("Paper Feeding Kit 1") + 120, 90);
                 else
@@ -246,7 +258,7 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                     try
                     {
                         result = snmp.Get(SnmpVersion.Ver1, new[] { ".1.3.6.1.2.1.43.11.1.1.7.1." + iIndice.ToString() });
-                        resultado = resultado + ".1.3.6.1.2.1.43.11.1.1.3.1." + iIndice.ToString() + " -  ";
+                        resultado = resultado + ".1.3.6.1.2.1.43.11.1.1.7.1." + iIndice.ToString() + " -  ";
                         resultado = resultado + result.ElementAt(0).Value.ToString();
                         resultado = resultado + "\n";
                     }
@@ -399,9 +411,12 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                     oid = mask + counter.ToString();
                     result = snmp.Get(SnmpVersion.Ver1, new[] { oid });
                     int value = Convert.ToInt32(result.ElementAt(0).Value.ToString());
+                    resultados.Enqueue(value);
                 }
                 catch
                 {
+                    // The first index that does not answer ends the walk.
+                    break;
                 }
             }
 
@@ -545,11 +560,14 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                 StreamReader streamReader = new StreamReader(response.GetResponseStream(), encode);
 
                 string html = streamReader.ReadToEnd();
+                response.Close();
 
                 html = LimpaTexto(html);
                 html = html.Replace("&nbsp;", " ");
                 // The percentage is searched in a 290-character window that starts just past the
-                // "Cartucho Preto" label.
+                // "Cartucho Preto" label. A page without the label gives 0.
+                if (html.IndexOf("Cartucho Preto") < 0)
+                    return 0;
                 string htmlFirmware = html.Substring(html.IndexOf("Cartucho Preto") + 15, 290);
                 // The serial window starts 18 characters after the label and is 12 characters
                 // wide. Spaces are skipped when characters are appended to serial.
@@ -570,7 +588,6 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                     }
                 }
 
-                serial = html;
 
                 int porcentagem = Obterporcentagem(htmlFirmware);
                 retorno = porcentagem;
@@ -598,6 +615,7 @@ namespace BilhetadorFisico.BusinessLogics.Rede
             StreamReader streamReader = new StreamReader(response.GetResponseStream(), encode);
 
             string html = streamReader.ReadToEnd();
+            response.Close();
             string htmlFirmware;
             string nroSerieFirmware;
 

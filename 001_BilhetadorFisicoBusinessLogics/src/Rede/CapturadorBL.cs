@@ -43,12 +43,13 @@ namespace BilhetadorFisico.BusinessLogics.Rede {
             int lengt = 0;
         
 
+            Socket sck = null;
             try {
             
                 // Every query opens its own UDP socket and sends one datagram. Nothing is retried.
                 // With the 5000 ms receive timeout, an unreachable printer makes ReceiveFrom throw
                 // a SocketException after about five seconds, and the catch block logs it.
-                Socket sck =new Socket(AddressFamily.InterNetwork,SocketType.Dgram,ProtocolType.Udp);
+                sck =new Socket(AddressFamily.InterNetwork,SocketType.Dgram,ProtocolType.Udp);
 
 
                 sck.SetSocketOption(SocketOptionLevel.Socket,SocketOptionName.ReceiveTimeout,5000);
@@ -171,6 +172,7 @@ namespace BilhetadorFisico.BusinessLogics.Rede {
                 sck.Close();
             
             } catch(Exception ex) {
+                if (sck != null) sck.Close();
                 this.SaveLog(ex.Message + "Envio de Pacote NPA IP: " + ipc, this.s_diretorio);
                 return 0;
             }
@@ -193,9 +195,10 @@ namespace BilhetadorFisico.BusinessLogics.Rede {
 			string modelo ="";
 
 
+            Socket sck = null;
             try {	
             
-				Socket sck =new Socket(AddressFamily.InterNetwork,SocketType.Dgram,ProtocolType.Udp);
+				sck =new Socket(AddressFamily.InterNetwork,SocketType.Dgram,ProtocolType.Udp);
 
 				sck.SetSocketOption(SocketOptionLevel.Socket,SocketOptionName.ReceiveTimeout,5000);
                 IPEndPoint ep = new IPEndPoint( IPAddress.Parse( ipc ), 9300 );
@@ -236,9 +239,11 @@ namespace BilhetadorFisico.BusinessLogics.Rede {
 					return modelo;
 				}
                 // Returns "" when the reply has no 0xA5 byte or is empty.
+                sck.Close();
                 return "";
 
             } catch(Exception err) {
+                if (sck != null) sck.Close();
                 this.SaveLog(err.Message + "Envio de Pacote NPA IP: " + ipc, this.s_diretorio);
                 return "";
             }
@@ -255,8 +260,9 @@ namespace BilhetadorFisico.BusinessLogics.Rede {
             string namePrinter = "";
             ASCIIEncoding output = new ASCIIEncoding();
 
+            Socket sck = null;
             try {            
-                Socket sck =new Socket(AddressFamily.InterNetwork,SocketType.Dgram,ProtocolType.Udp);
+                sck =new Socket(AddressFamily.InterNetwork,SocketType.Dgram,ProtocolType.Udp);
 
                 sck.SetSocketOption(SocketOptionLevel.Socket,SocketOptionName.ReceiveTimeout,5000);
 
@@ -293,11 +299,12 @@ namespace BilhetadorFisico.BusinessLogics.Rede {
                     }
                 }
                 sck.Close();
-                // string.Replace returns a new string, so this call leaves namePrinter unchanged.
-                namePrinter.Replace(@"\0","  ");
+                // NUL padding of a fixed-length name becomes spaces.
+                namePrinter = namePrinter.Replace("\0","  ");
 
                 return namePrinter;
             } catch(Exception err) {
+                if (sck != null) sck.Close();
                 this.SaveLog(err.Message + "Envio de Pacote NPA IP: " + ipc, this.s_diretorio);
                 // Only this method returns "NOK" on failure. The other text queries return "".
                 return "NOK";
@@ -313,8 +320,9 @@ namespace BilhetadorFisico.BusinessLogics.Rede {
             int pos = 0;
             int lengt = 0;
   
+            Socket sck = null;
             try {
-                Socket sck =new Socket(AddressFamily.InterNetwork,SocketType.Dgram,ProtocolType.Udp);
+                sck =new Socket(AddressFamily.InterNetwork,SocketType.Dgram,ProtocolType.Udp);
 
                 sck.SetSocketOption(SocketOptionLevel.Socket,SocketOptionName.ReceiveTimeout,5000);
 
@@ -359,6 +367,7 @@ namespace BilhetadorFisico.BusinessLogics.Rede {
                 sck.Close();
                 return serial;			
             } catch(Exception err) {
+                if (sck != null) sck.Close();
                 this.SaveLog(err.Message + "Envio de Pacote NPA IP: " + ipc, this.s_diretorio);
                 return "";
             }
@@ -413,11 +422,12 @@ namespace BilhetadorFisico.BusinessLogics.Rede {
 
             string st_TonerCode = "";
 
+			Socket sck = null;
 			try
 			{
 				IPEndPoint ep = new IPEndPoint( IPAddress.Parse( m_IPAddress ), 9300 );
 
-				Socket sck =new Socket(AddressFamily.InterNetwork,SocketType.Dgram,ProtocolType.Udp);
+				sck =new Socket(AddressFamily.InterNetwork,SocketType.Dgram,ProtocolType.Udp);
                 sck.SetSocketOption(SocketOptionLevel.Socket,SocketOptionName.ReceiveTimeout,5000);
 
                 HtoC("01/00/40/31/01/42/00/00/A5/00/05/50/E0/07/02/00",ref snd);
@@ -670,6 +680,7 @@ namespace BilhetadorFisico.BusinessLogics.Rede {
             }
             catch(Exception err)
 			{
+                if (sck != null) sck.Close();
                 this.SaveLog(err.Message + "Envio de Pacote NPA IP: " + m_IPAddress , this.s_diretorio);
                 return "";
             }
@@ -687,11 +698,12 @@ namespace BilhetadorFisico.BusinessLogics.Rede {
 
 			string st_codigoToner = "";
 
+			Socket sck = null;
 			try
 			{
                 IPEndPoint ep = new IPEndPoint( IPAddress.Parse( m_IPAddress ), 9300 );
 
-				Socket sck =new Socket(AddressFamily.InterNetwork,SocketType.Dgram,ProtocolType.Udp);
+				sck =new Socket(AddressFamily.InterNetwork,SocketType.Dgram,ProtocolType.Udp);
                 sck.SetSocketOption(SocketOptionLevel.Socket,SocketOptionName.ReceiveTimeout,5000);
 
                 HtoC(codigo,ref snd);
@@ -918,6 +930,7 @@ namespace BilhetadorFisico.BusinessLogics.Rede {
             }
             catch(Exception err)
 			{
+                if (sck != null) sck.Close();
                 this.SaveLog(err.Message + "Envio de Pacote NPA IP: " + m_IPAddress , this.s_diretorio);
                 return "";
             }

@@ -26,6 +26,7 @@ namespace BilhetadorFisico.BusinessLogics.Rede
         private BilhetagemFisicaBL bilhetagemFisicaBL;
         private BilhetagemTonerBL bilhetagemTonerBL;
         private List<IMPRESSORA> listaImpressorasTonner;
+        private bool gerarLogDebug;
 
         #endregion
 
@@ -34,9 +35,10 @@ namespace BilhetadorFisico.BusinessLogics.Rede
         {
             get
             {
-                // A missing key means false, but any present value must parse as a boolean or
-                // every debug log call throws.
-                return ConfigurationManager.AppSettings["GerarLogDebug"] != null ? Convert.ToBoolean(ConfigurationManager.AppSettings["GerarLogDebug"]) : false;
+                // Debug logging is on when the constructor asked for it. Otherwise a missing key
+                // means false, but any present value must parse as a boolean or every debug log
+                // call throws.
+                return gerarLogDebug || (ConfigurationManager.AppSettings["GerarLogDebug"] != null ? Convert.ToBoolean(ConfigurationManager.AppSettings["GerarLogDebug"]) : false);
             }
         }
         /// <summary>
@@ -106,6 +108,7 @@ namespace BilhetadorFisico.BusinessLogics.Rede
         public ScannerBL(int threadPool, bool gerarLogDebug)
         {
             this.ThreadPool = threadPool;
+            this.gerarLogDebug = gerarLogDebug;
             this.impressoraBL = new ImpressoraBL();
             this.bilhetagemFisicaBL = new BilhetagemFisicaBL();
             this.bilhetagemTonerBL = new BilhetagemTonerBL();
@@ -142,9 +145,11 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                 {
                     try
                     {
-                        // InternLog is overwritten on every call, so after the loop it holds only
-                        // the internal log from the last printer.
-                        if (IniciarCapturaBilhetagemFisica(listaImpressoras.ElementAt(i), path, out InternLog))
+                        // Each printer's internal log is appended to InternLog.
+                        String InternLogImpressora;
+                        bool bilhetada = IniciarCapturaBilhetagemFisica(listaImpressoras.ElementAt(i), path, out InternLogImpressora);
+                        InternLog += InternLogImpressora;
+                        if (bilhetada)
                         {
                             impressorasBilhetadas++;
                             //Tratamento para ser feito caso consiga coletar a bilhetagem fisica (aqui ele chama a coleta de bilhetagem de toner)
@@ -241,10 +246,10 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                         cF.CONTADOR_FISICO_DATA = DateTime.Now;
                         cF.TIPO_CONTADOR_ID = 1;
                         cF.TIPO_CONTADOR = new TIPO_CONTADOR() { TIPO_CONTADOR_ID = 1, TIPO_CONTADOR_DESCRICAO = "Geral" };
-                        // If either value is not numeric, Convert.ToInt32 throws and the empty
-                        // catch below skips the printer. CONTADOR_FISICO was already replaced by a
-                        // new list, so the printer stays in the report with no counters or with
-                        // only the "Geral" one.
+                        // If either value is not numeric, Convert.ToInt32 throws and the catch
+                        // below logs the error and skips the printer. CONTADOR_FISICO was already
+                        // replaced by a new list, so the printer stays in the report with no
+                        // counters or with only the "Geral" one.
                         cF.CONTADOR_FISICO_QUANTIDADE = Convert.ToInt32(tmpContadorPreto);
                         listaImpressoras.ElementAt(i).CONTADOR_FISICO.Add(cF);
 
@@ -266,9 +271,9 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                             tentativas++;
                         }
                     }
-                    catch
+                    catch (Exception ex)
                     {
-
+                        GerarLog("1.IniciarCapturasBilhetagemDC", EventLogEntryType.Error, "Erro ao capturar IP " + listaImpressoras.ElementAt(i).impressora_IP + ": ", ex.Message);
                     }
 
                 }
@@ -353,28 +358,34 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                     {
                         foreach (TONER toner in impAtual.TONER)
                         {
-                            XElement tonerelement = new XElement("Toner");
+                            try
+                            {
+                                XElement tonerelement = new XElement("Toner");
 
-                            tonerelement.Add(new XElement("CorID", toner.TIPO_TONER_ID));
-                            tonerelement.Add(new XElement("Cor", toner.TIPO_TONER.TIPO_TONER_DESCRICAO));
-                            tonerelement.Add(new XElement("TonerSerial", toner.TONER_SERIAL));
-                            // Status and DataLeitura come from the first toner reading only. A
-                            // toner with no readings throws, and the catch ends the Toners block
-                            // for this printer, dropping the toners after it as well.
-                            tonerelement.Add(new XElement("Status", toner.CONTADOR_TONER.First().CONTADOR_TONER_QTDE));
-                            tonerelement.Add(new XElement("DataLeitura", toner.CONTADOR_TONER.First().CONTADOR_TONER_DATA_LEITURA.ToString("yyyy-MM-dd HH:mm:ss")));
-                            tonerelement.Add(new XElement("Rendimento", toner.TONER_RENDIMENTO));
-                            tonerelement.Add(new XElement("Paginas", toner.TONER_PAGINAS));
-                            // An unset installation date is written as an empty element rather
-                            // than being left out, so every Toner node has the same children.
-                            if (toner.TONER_DATA_INSTALACAO != null)
-                                tonerelement.Add(new XElement("DataInstalacao", toner.TONER_DATA_INSTALACAO.Value.ToString("yyyy-MM-dd HH:mm:ss")));
-                            else
-                                tonerelement.Add(new XElement("DataInstalacao", ""));
+                                tonerelement.Add(new XElement("CorID", toner.TIPO_TONER_ID));
+                                tonerelement.Add(new XElement("Cor", toner.TIPO_TONER.TIPO_TONER_DESCRICAO));
+                                tonerelement.Add(new XElement("TonerSerial", toner.TONER_SERIAL));
+                                // Status and DataLeitura come from the first toner reading only. A
+                                // toner with no readings throws and is left out; the toners after it
+                                // are still written.
+                                tonerelement.Add(new XElement("Status", toner.CONTADOR_TONER.First().CONTADOR_TONER_QTDE));
+                                tonerelement.Add(new XElement("DataLeitura", toner.CONTADOR_TONER.First().CONTADOR_TONER_DATA_LEITURA.ToString("yyyy-MM-dd HH:mm:ss")));
+                                tonerelement.Add(new XElement("Rendimento", toner.TONER_RENDIMENTO));
+                                tonerelement.Add(new XElement("Paginas", toner.TONER_PAGINAS));
+                                // An unset installation date is written as an empty element rather
+                                // than being left out, so every Toner node has the same children.
+                                if (toner.TONER_DATA_INSTALACAO != null)
+                                    tonerelement.Add(new XElement("DataInstalacao", toner.TONER_DATA_INSTALACAO.Value.ToString("yyyy-MM-dd HH:mm:ss")));
+                                else
+                                    tonerelement.Add(new XElement("DataInstalacao", ""));
 
-                            tonerelement.Add(new XElement("Genuino", toner.TONER_GENUINO.ToString()));
+                                tonerelement.Add(new XElement("Genuino", toner.TONER_GENUINO.ToString()));
 
-                            consumiveisElement.Add(tonerelement);
+                                consumiveisElement.Add(tonerelement);
+                            }
+                            catch
+                            {
+                            }
                         }
                     }
                     catch
@@ -447,19 +458,21 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                 {
                     try
                     {
-                        LORNEVIKConectorSoapClient client = new LORNEVIKConectorSoapClient();
-                        string url = ConfigurationManager.AppSettings["Endereco"];
-                        if (!String.IsNullOrEmpty(url))
+                        using (LORNEVIKConectorSoapClient client = new LORNEVIKConectorSoapClient())
                         {
-                            url = url.ToUpper().Contains("HTTP") ? url + @"/moabconector/moabconector.asmx" : "http://" + url + @"/moabconector/moabconector.asmx";
-                            client.Endpoint.Address = new EndpointAddress(url);
+                            string url = ConfigurationManager.AppSettings["Endereco"];
+                            if (!String.IsNullOrEmpty(url))
+                            {
+                                url = url.ToUpper().Contains("HTTP") ? url + @"/moabconector/moabconector.asmx" : "http://" + url + @"/moabconector/moabconector.asmx";
+                                client.Endpoint.Address = new EndpointAddress(url);
+                            }
+                            // The bytes sent are the ones built from mainElement.ToString() above, so
+                            // what the service receives matches what a local save would write. The
+                            // file name is the machine name plus a timestamp to the second, such as
+                            // "PC01_20240131094500.xml", so two runs within one second produce the
+                            // same name.
+                            client.WriteBinarFile(ms.ToArray(), Environment.MachineName + "_" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".xml");
                         }
-                        // The bytes sent are the ones built from mainElement.ToString() above, so
-                        // what the service receives matches what a local save would write. The
-                        // file name is the machine name plus a timestamp to the second, such as
-                        // "PC01_20240131094500.xml", so two runs within one second produce the
-                        // same name.
-                        client.WriteBinarFile(ms.ToArray(), Environment.MachineName + "_" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".xml");
                     }
                     catch
                     {
@@ -505,6 +518,8 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                 }
             }
 
+            ping.Dispose();
+
             // The offline XML is produced even when no printer failed, so the receiver gets a file
             // with zero printers rather than nothing.
             GerarXMLOffLine(listaImpressorasOffline, idBilhetador);
@@ -547,14 +562,16 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                 mainElement.Save(@"C:\Dradanix\xml\" + Environment.MachineName + "_offline_" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".xml");
             else
             {
-                LORNEVIKConectorSoapClient client = new LORNEVIKConectorSoapClient();
-                string url = ConfigurationManager.AppSettings["Endereco"];
-                if (!String.IsNullOrEmpty(url))
+                using (LORNEVIKConectorSoapClient client = new LORNEVIKConectorSoapClient())
                 {
-                    url = url.ToUpper().Contains("HTTP") ? url + @"/moabconector/moabconector.asmx" : "http://" + url + @"/moabconector/moabconector.asmx";
-                    client.Endpoint.Address = new EndpointAddress(url);
+                    string url = ConfigurationManager.AppSettings["Endereco"];
+                    if (!String.IsNullOrEmpty(url))
+                    {
+                        url = url.ToUpper().Contains("HTTP") ? url + @"/moabconector/moabconector.asmx" : "http://" + url + @"/moabconector/moabconector.asmx";
+                        client.Endpoint.Address = new EndpointAddress(url);
+                    }
+                    client.WriteBinarFile(ms.ToArray(), Environment.MachineName + "_offline_" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".xml");
                 }
-                client.WriteBinarFile(ms.ToArray(), Environment.MachineName + "_offline_" + DateTime.Now.ToString("yyyyMMddHHmmss") + ".xml");
             }
         }
 

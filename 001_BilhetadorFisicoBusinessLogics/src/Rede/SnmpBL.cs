@@ -112,25 +112,27 @@ namespace BilhetadorFisico.BusinessLogics.Rede
             packet[ptr++] = 5;
             packet[ptr++] = 0;
             //Create Socket
-            Socket s = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
-            //Set Timeout for recieving to 5 seconds.
-            s.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReceiveTimeout, 5000);
-            IPHostEntry hostEntry = Dns.Resolve(host);
-            IPEndPoint endPoint = new IPEndPoint(hostEntry.AddressList[0], 161);
-            EndPoint ep = (EndPoint)endPoint;
-            // Only the first snmplen bytes of the 1024-byte buffer are sent.
-            s.SendTo(packet, snmplen, SocketFlags.None, (EndPoint)(endPoint));
-            try
+            using (Socket s = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp))
             {
-                // The reply overwrites the request in packet.
-                int recv = s.ReceiveFrom(packet, ref ep);
+                //Set Timeout for recieving to 5 seconds.
+                s.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReceiveTimeout, 5000);
+                IPHostEntry hostEntry = Dns.Resolve(host);
+                IPEndPoint endPoint = new IPEndPoint(hostEntry.AddressList[0], 161);
+                EndPoint ep = (EndPoint)endPoint;
+                // Only the first snmplen bytes of the 1024-byte buffer are sent.
+                s.SendTo(packet, snmplen, SocketFlags.None, (EndPoint)(endPoint));
+                try
+                {
+                    // The reply overwrites the request in packet.
+                    int recv = s.ReceiveFrom(packet, ref ep);
+                }
+                catch (SocketException e)
+                {
+                    //probably timeout so set first indice to 255 to signal error;
+                    packet[0] = 255;
+                }
+                return (packet);
             }
-            catch (SocketException e)
-            {
-                //probably timeout so set first indice to 255 to signal error;
-                packet[0] = 255;
-            }
-            return (packet);
         }
 
         /// <summary>

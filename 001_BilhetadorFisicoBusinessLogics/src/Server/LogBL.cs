@@ -17,22 +17,24 @@ namespace BilhetadorFisico.BusinessLogics.Server
         {
             try
             {
-                LORNEVIKConectorSoapClient LORNEVIKConfig = new LORNEVIKConectorSoapClient();
-                string InfoLORNEVIK = System.Configuration.ConfigurationManager.AppSettings["Endereco"];
-                if (!string.IsNullOrEmpty(InfoLORNEVIK))
+                using (LORNEVIKConectorSoapClient LORNEVIKConfig = new LORNEVIKConectorSoapClient())
                 {
-                    if (!InfoLORNEVIK.ToUpper().Contains("HTTP"))
-                        InfoLORNEVIK = "http://" + InfoLORNEVIK + "/moabconector/moabconector.asmx";
-                    else
-                        InfoLORNEVIK += "/moabconector/moabconector.asmx";
+                    string InfoLORNEVIK = System.Configuration.ConfigurationManager.AppSettings["Endereco"];
+                    if (!string.IsNullOrEmpty(InfoLORNEVIK))
+                    {
+                        if (!InfoLORNEVIK.ToUpper().Contains("HTTP"))
+                            InfoLORNEVIK = "http://" + InfoLORNEVIK + "/moabconector/moabconector.asmx";
+                        else
+                            InfoLORNEVIK += "/moabconector/moabconector.asmx";
 
-                    LORNEVIKConfig.Endpoint.Address = new EndpointAddress(InfoLORNEVIK);                 
+                        LORNEVIKConfig.Endpoint.Address = new EndpointAddress(InfoLORNEVIK);                 
+                    }
+
+                    // Any failure here, including a false-free exception from the call or a bad
+                    // configured address, falls to the catch, which stores the entry locally and
+                    // reports success anyway.
+                    return LORNEVIKConfig.EnviarLog(idBilhetador, Log, DateTime.Now, Evento);
                 }
-
-                // Any failure here, including a false-free exception from the call or a bad
-                // configured address, falls to the catch, which stores the entry locally and
-                // reports success anyway.
-                return LORNEVIKConfig.EnviarLog(idBilhetador, Log, DateTime.Now, Evento);
             }
             catch
             {
