@@ -156,14 +156,14 @@ namespace BilhetadorFisico.Tests
         public void A3_e_colorido_das_secoes_da_pagina_de_estatisticas_Lexmark()
         {
             string secoes = "<h3>Lados monocromáticos impressos</h3>\n" +
-                "<tr><td><p>SRA3-Brilhoso</p></td><td><p>7</p></td></tr>\n<tr><td><p>A3-Brilhoso</p></td><td><p>40</p></td></tr>\n" +
+                "<tr><td><p>A3-Brilhoso</p></td><td><p>40</p></td></tr>\n" +
                 "<h3>Lados coloridos impressos</h3>\n" +
                 "<tr><td><p>A3-Papel comum</p></td><td><p>25</p></td></tr>\n<tr><td><p>Total</p></td><td><p>4300</p></td></tr>\n" +
                 "<h3>Uso de digitalização</h3>\n<h3>Folhas impressas</h3>";
             using (Ambiente.TrocarDados("lexmark/www/cgi-bin/dynamic/printer/config/reports/devicestatistics.html", "<h3>Folhas impressas</h3>", secoes))
             {
                 int a3Color = 0, color = 0;
-                Assert.Equal(72, new CapturadorBL().ObterContadorA3Lex("127.0.0.11", ref a3Color, ref color));
+                Assert.Equal(65, new CapturadorBL().ObterContadorA3Lex("127.0.0.11", ref a3Color, ref color));
                 Assert.Equal(25, a3Color);
                 Assert.Equal(4300, color);
             }

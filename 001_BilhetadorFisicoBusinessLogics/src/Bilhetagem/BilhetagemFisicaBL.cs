@@ -201,20 +201,22 @@ namespace BilhetadorFisico.BusinessLogics.Bilhetagem
 
                                         using (var fs = new System.IO.MemoryStream(System.IO.File.ReadAllBytes(HTMLPath)))
                                         {
-                                            LORNEVIKConectorSoapClient PortalCoreClient = new LORNEVIKConectorSoapClient();
-                                            string address = ConfigurationManager.AppSettings["Endereco"];
-                                            if (!string.IsNullOrEmpty(address))
+                                            using (LORNEVIKConectorSoapClient PortalCoreClient = new LORNEVIKConectorSoapClient())
                                             {
-                                                if (address.ToUpper().Contains("HTTP"))
-                                                    address += "/moabconector/moabconector.asmx";
-                                                else
-                                                    address = "http://" + address + "/moabconector/moabconector.asmx";
-                                                PortalCoreClient.Endpoint.Address = new System.ServiceModel.EndpointAddress(address);
+                                                string address = ConfigurationManager.AppSettings["Endereco"];
+                                                if (!string.IsNullOrEmpty(address))
+                                                {
+                                                    if (address.ToUpper().Contains("HTTP"))
+                                                        address += "/moabconector/moabconector.asmx";
+                                                    else
+                                                        address = "http://" + address + "/moabconector/moabconector.asmx";
+                                                    PortalCoreClient.Endpoint.Address = new System.ServiceModel.EndpointAddress(address);
+                                                }
+                                                // The uploaded name adds the device IP to the local
+                                                // name, so two devices reporting the same serial still
+                                                // produce separate files on the server.
+                                                PortalCoreClient.WriteBinarFile(fs.ToArray(), BilhetadorId.ToString() + "_HTML_" + serial + "_" + impressora.impressora_IP + "_" + DateTime.Now.Month.ToString() + ".html");
                                             }
-                                            // The uploaded name adds the device IP to the local
-                                            // name, so two devices reporting the same serial still
-                                            // produce separate files on the server.
-                                            PortalCoreClient.WriteBinarFile(fs.ToArray(), BilhetadorId.ToString() + "_HTML_" + serial + "_" + impressora.impressora_IP + "_" + DateTime.Now.Month.ToString() + ".html");
                                         }
                                     }
                                 }
@@ -257,17 +259,19 @@ namespace BilhetadorFisico.BusinessLogics.Bilhetagem
                                         }
                                         using (var fs = new System.IO.MemoryStream(System.IO.File.ReadAllBytes(HTMLPath)))
                                         {
-                                            LORNEVIKConectorSoapClient PortalCoreClient = new LORNEVIKConectorSoapClient();
-                                            string address = ConfigurationManager.AppSettings["Endereco"];
-                                            if (!string.IsNullOrEmpty(address))
+                                            using (LORNEVIKConectorSoapClient PortalCoreClient = new LORNEVIKConectorSoapClient())
                                             {
-                                                if (address.ToUpper().Contains("HTTP"))
-                                                    address += "/moabconector/moabconector.asmx";
-                                                else
-                                                    address = "http://" + address + "/moabconector/moabconector.asmx";
-                                                PortalCoreClient.Endpoint.Address = new System.ServiceModel.EndpointAddress(address);
+                                                string address = ConfigurationManager.AppSettings["Endereco"];
+                                                if (!string.IsNullOrEmpty(address))
+                                                {
+                                                    if (address.ToUpper().Contains("HTTP"))
+                                                        address += "/moabconector/moabconector.asmx";
+                                                    else
+                                                        address = "http://" + address + "/moabconector/moabconector.asmx";
+                                                    PortalCoreClient.Endpoint.Address = new System.ServiceModel.EndpointAddress(address);
+                                                }
+                                                PortalCoreClient.WriteBinarFile(fs.ToArray(), BilhetadorId.ToString() + "_HTML_" + serial + "_" + impressora.impressora_IP + "_" + DateTime.Now.Month.ToString() + ".html");
                                             }
-                                            PortalCoreClient.WriteBinarFile(fs.ToArray(), BilhetadorId.ToString() + "_HTML_" + serial + "_" + impressora.impressora_IP + "_" + DateTime.Now.Month.ToString() + ".html");
                                         }
                                     }
                                 }
@@ -327,17 +331,19 @@ namespace BilhetadorFisico.BusinessLogics.Bilhetagem
                                     }
                                     using (var fs = new System.IO.MemoryStream(System.IO.File.ReadAllBytes(HTMLPath)))
                                     {
-                                        LORNEVIKConectorSoapClient PortalCoreClient = new LORNEVIKConectorSoapClient();
-                                        string address = ConfigurationManager.AppSettings["Endereco"];
-                                        if (!string.IsNullOrEmpty(address))
+                                        using (LORNEVIKConectorSoapClient PortalCoreClient = new LORNEVIKConectorSoapClient())
                                         {
-                                            if (address.ToUpper().Contains("HTTP"))
-                                                address += "/moabconector/moabconector.asmx";
-                                            else
-                                                address = "http://" + address + "/moabconector/moabconector.asmx";
-                                            PortalCoreClient.Endpoint.Address = new System.ServiceModel.EndpointAddress(address);
+                                            string address = ConfigurationManager.AppSettings["Endereco"];
+                                            if (!string.IsNullOrEmpty(address))
+                                            {
+                                                if (address.ToUpper().Contains("HTTP"))
+                                                    address += "/moabconector/moabconector.asmx";
+                                                else
+                                                    address = "http://" + address + "/moabconector/moabconector.asmx";
+                                                PortalCoreClient.Endpoint.Address = new System.ServiceModel.EndpointAddress(address);
+                                            }
+                                            PortalCoreClient.WriteBinarFile(fs.ToArray(), BilhetadorId.ToString() + "_HTML_" + impressora.impressora_serial + "_" + impressora.impressora_IP + "_" + DateTime.Now.Month.ToString() + ".html");
                                         }
-                                        PortalCoreClient.WriteBinarFile(fs.ToArray(), BilhetadorId.ToString() + "_HTML_" + impressora.impressora_serial + "_" + impressora.impressora_IP + "_" + DateTime.Now.Month.ToString() + ".html");
                                     }
                                     // A second page is captured and uploaded under a "TONER" name,
                                     // separate from the counter page.
@@ -345,17 +351,19 @@ namespace BilhetadorFisico.BusinessLogics.Bilhetagem
                                     client.DownloadFile("http://" + impressora.impressora_IP + "/general/status.html", HTMLPath2);
                                     using (var fs = new System.IO.MemoryStream(System.IO.File.ReadAllBytes(HTMLPath2)))
                                     {
-                                        LORNEVIKConectorSoapClient PortalCoreClient = new LORNEVIKConectorSoapClient();
-                                        string address = ConfigurationManager.AppSettings["Endereco"];
-                                        if (!string.IsNullOrEmpty(address))
+                                        using (LORNEVIKConectorSoapClient PortalCoreClient = new LORNEVIKConectorSoapClient())
                                         {
-                                            if (address.ToUpper().Contains("HTTP"))
-                                                address += "/moabconector/moabconector.asmx";
-                                            else
-                                                address = "http://" + address + "/moabconector/moabconector.asmx";
-                                            PortalCoreClient.Endpoint.Address = new System.ServiceModel.EndpointAddress(address);
+                                            string address = ConfigurationManager.AppSettings["Endereco"];
+                                            if (!string.IsNullOrEmpty(address))
+                                            {
+                                                if (address.ToUpper().Contains("HTTP"))
+                                                    address += "/moabconector/moabconector.asmx";
+                                                else
+                                                    address = "http://" + address + "/moabconector/moabconector.asmx";
+                                                PortalCoreClient.Endpoint.Address = new System.ServiceModel.EndpointAddress(address);
+                                            }
+                                            PortalCoreClient.WriteBinarFile(fs.ToArray(), BilhetadorId + "_HTML_TONER" + impressora.impressora_serial + "_" + DateTime.Now.Month.ToString() + "_Serial.html");
                                         }
-                                        PortalCoreClient.WriteBinarFile(fs.ToArray(), BilhetadorId + "_HTML_TONER" + impressora.impressora_serial + "_" + DateTime.Now.Month.ToString() + "_Serial.html");
                                     }
                                 }
                             }
@@ -401,33 +409,37 @@ namespace BilhetadorFisico.BusinessLogics.Bilhetagem
                                     client.DownloadFile("http://" + impressora.impressora_IP + "/counter.asp?Lang=br", HTMLPath);
                                     using (var fs = new System.IO.MemoryStream(System.IO.File.ReadAllBytes(HTMLPath)))
                                     {
-                                        LORNEVIKConectorSoapClient PortalCoreClient = new LORNEVIKConectorSoapClient();
-                                        string address = ConfigurationManager.AppSettings["Endereco"];
-                                        if (!string.IsNullOrEmpty(address))
+                                        using (LORNEVIKConectorSoapClient PortalCoreClient = new LORNEVIKConectorSoapClient())
                                         {
-                                            if (address.ToUpper().Contains("HTTP"))
-                                                address += "/moabconector/moabconector.asmx";
-                                            else
-                                                address = "http://" + address + "/moabconector/moabconector.asmx";
-                                            PortalCoreClient.Endpoint.Address = new System.ServiceModel.EndpointAddress(address);
+                                            string address = ConfigurationManager.AppSettings["Endereco"];
+                                            if (!string.IsNullOrEmpty(address))
+                                            {
+                                                if (address.ToUpper().Contains("HTTP"))
+                                                    address += "/moabconector/moabconector.asmx";
+                                                else
+                                                    address = "http://" + address + "/moabconector/moabconector.asmx";
+                                                PortalCoreClient.Endpoint.Address = new System.ServiceModel.EndpointAddress(address);
+                                            }
+                                            PortalCoreClient.WriteBinarFile(fs.ToArray(), BilhetadorId + "_HTML_" + serial + "_" + DateTime.Now.Month.ToString() + "_Serial.html");
                                         }
-                                        PortalCoreClient.WriteBinarFile(fs.ToArray(), BilhetadorId + "_HTML_" + serial + "_" + DateTime.Now.Month.ToString() + "_Serial.html");
                                     }
                                     string HTMLPath2 = dir + @"\" + BilhetadorId + "_HTML_TONER_" + serial + "_" + DateTime.Now.Month.ToString() + ".html";
                                     client.DownloadFile("http://" + impressora.impressora_IP + "/main.asp?Lang=br", HTMLPath2);
                                     using (var fs = new System.IO.MemoryStream(System.IO.File.ReadAllBytes(HTMLPath2)))
                                     {
-                                        LORNEVIKConectorSoapClient PortalCoreClient = new LORNEVIKConectorSoapClient();
-                                        string address = ConfigurationManager.AppSettings["Endereco"];
-                                        if (!string.IsNullOrEmpty(address))
+                                        using (LORNEVIKConectorSoapClient PortalCoreClient = new LORNEVIKConectorSoapClient())
                                         {
-                                            if (address.ToUpper().Contains("HTTP"))
-                                                address += "/moabconector/moabconector.asmx";
-                                            else
-                                                address = "http://" + address + "/moabconector/moabconector.asmx";
-                                            PortalCoreClient.Endpoint.Address = new System.ServiceModel.EndpointAddress(address);
+                                            string address = ConfigurationManager.AppSettings["Endereco"];
+                                            if (!string.IsNullOrEmpty(address))
+                                            {
+                                                if (address.ToUpper().Contains("HTTP"))
+                                                    address += "/moabconector/moabconector.asmx";
+                                                else
+                                                    address = "http://" + address + "/moabconector/moabconector.asmx";
+                                                PortalCoreClient.Endpoint.Address = new System.ServiceModel.EndpointAddress(address);
+                                            }
+                                            PortalCoreClient.WriteBinarFile(fs.ToArray(), BilhetadorId + "_HTML_TONER" + serial + "_" + DateTime.Now.Month.ToString() + "_Serial.html");
                                         }
-                                        PortalCoreClient.WriteBinarFile(fs.ToArray(), BilhetadorId + "_HTML_TONER" + serial + "_" + DateTime.Now.Month.ToString() + "_Serial.html");
                                     }
                                 }
                             }
@@ -473,33 +485,37 @@ namespace BilhetadorFisico.BusinessLogics.Bilhetagem
                                     client.DownloadFile("https://" + impressora.impressora_IP + "/PRESENTATION/ADVANCED/INFO_MENTINFO/TOP", HTMLPath);
                                     using (var fs = new System.IO.MemoryStream(System.IO.File.ReadAllBytes(HTMLPath)))
                                     {
-                                        LORNEVIKConectorSoapClient PortalCoreClient = new LORNEVIKConectorSoapClient();
-                                        string address = ConfigurationManager.AppSettings["Endereco"];
-                                        if (!string.IsNullOrEmpty(address))
+                                        using (LORNEVIKConectorSoapClient PortalCoreClient = new LORNEVIKConectorSoapClient())
                                         {
-                                            if (address.ToUpper().Contains("HTTP"))
-                                                address += "/moabconector/moabconector.asmx";
-                                            else
-                                                address = "http://" + address + "/moabconector/moabconector.asmx";
-                                            PortalCoreClient.Endpoint.Address = new System.ServiceModel.EndpointAddress(address);
+                                            string address = ConfigurationManager.AppSettings["Endereco"];
+                                            if (!string.IsNullOrEmpty(address))
+                                            {
+                                                if (address.ToUpper().Contains("HTTP"))
+                                                    address += "/moabconector/moabconector.asmx";
+                                                else
+                                                    address = "http://" + address + "/moabconector/moabconector.asmx";
+                                                PortalCoreClient.Endpoint.Address = new System.ServiceModel.EndpointAddress(address);
+                                            }
+                                            PortalCoreClient.WriteBinarFile(fs.ToArray(), BilhetadorId + "_HTML_" + serial + "_" + DateTime.Now.Month.ToString() + "_Serial.html");
                                         }
-                                        PortalCoreClient.WriteBinarFile(fs.ToArray(), BilhetadorId + "_HTML_" + serial + "_" + DateTime.Now.Month.ToString() + "_Serial.html");
                                     }
                                     string HTMLPath2 = dir + @"\" + BilhetadorId + "_HTML_TONER_" + serial + "_" + DateTime.Now.Month.ToString() + ".html";
                                     client.DownloadFile("https://" + impressora.impressora_IP + "/PRESENTATION/ADVANCED/INFO_PRTINFO/TOP", HTMLPath2);
                                     using (var fs = new System.IO.MemoryStream(System.IO.File.ReadAllBytes(HTMLPath2)))
                                     {
-                                        LORNEVIKConectorSoapClient PortalCoreClient = new LORNEVIKConectorSoapClient();
-                                        string address = ConfigurationManager.AppSettings["Endereco"];
-                                        if (!string.IsNullOrEmpty(address))
+                                        using (LORNEVIKConectorSoapClient PortalCoreClient = new LORNEVIKConectorSoapClient())
                                         {
-                                            if (address.ToUpper().Contains("HTTP"))
-                                                address += "/moabconector/moabconector.asmx";
-                                            else
-                                                address = "http://" + address + "/moabconector/moabconector.asmx";
-                                            PortalCoreClient.Endpoint.Address = new System.ServiceModel.EndpointAddress(address);
+                                            string address = ConfigurationManager.AppSettings["Endereco"];
+                                            if (!string.IsNullOrEmpty(address))
+                                            {
+                                                if (address.ToUpper().Contains("HTTP"))
+                                                    address += "/moabconector/moabconector.asmx";
+                                                else
+                                                    address = "http://" + address + "/moabconector/moabconector.asmx";
+                                                PortalCoreClient.Endpoint.Address = new System.ServiceModel.EndpointAddress(address);
+                                            }
+                                            PortalCoreClient.WriteBinarFile(fs.ToArray(), BilhetadorId + "_HTML_TONER" + serial + "_" + DateTime.Now.Month.ToString() + "_Serial.html");
                                         }
-                                        PortalCoreClient.WriteBinarFile(fs.ToArray(), BilhetadorId + "_HTML_TONER" + serial + "_" + DateTime.Now.Month.ToString() + "_Serial.html");
                                     }
                                 }
                             }
@@ -542,33 +558,37 @@ namespace BilhetadorFisico.BusinessLogics.Bilhetagem
                                     client.DownloadFile("http://" + impressora.impressora_IP + "/countsum.htm", HTMLPath);
                                     using (var fs = new System.IO.MemoryStream(System.IO.File.ReadAllBytes(HTMLPath)))
                                     {
-                                        LORNEVIKConectorSoapClient PortalCoreClient = new LORNEVIKConectorSoapClient();
-                                        string address = ConfigurationManager.AppSettings["Endereco"];
-                                        if (!string.IsNullOrEmpty(address))
+                                        using (LORNEVIKConectorSoapClient PortalCoreClient = new LORNEVIKConectorSoapClient())
                                         {
-                                            if (address.ToUpper().Contains("HTTP"))
-                                                address += "/moabconector/moabconector.asmx";
-                                            else
-                                                address = "http://" + address + "/moabconector/moabconector.asmx";
-                                            PortalCoreClient.Endpoint.Address = new System.ServiceModel.EndpointAddress(address);
+                                            string address = ConfigurationManager.AppSettings["Endereco"];
+                                            if (!string.IsNullOrEmpty(address))
+                                            {
+                                                if (address.ToUpper().Contains("HTTP"))
+                                                    address += "/moabconector/moabconector.asmx";
+                                                else
+                                                    address = "http://" + address + "/moabconector/moabconector.asmx";
+                                                PortalCoreClient.Endpoint.Address = new System.ServiceModel.EndpointAddress(address);
+                                            }
+                                            PortalCoreClient.WriteBinarFile(fs.ToArray(), BilhetadorId + "_HTML_" + serial + "_" + DateTime.Now.Month.ToString() + "_Serial.html");
                                         }
-                                        PortalCoreClient.WriteBinarFile(fs.ToArray(), BilhetadorId + "_HTML_" + serial + "_" + DateTime.Now.Month.ToString() + "_Serial.html");
                                     }
                                     string HTMLPath2 = dir + @"\" + BilhetadorId + "_HTML_TONER_" + serial + "_" + DateTime.Now.Month.ToString() + ".html";
                                     client.DownloadFile("http://" + impressora.impressora_IP + "/printer/suppliessum.htm", HTMLPath2);
                                     using (var fs = new System.IO.MemoryStream(System.IO.File.ReadAllBytes(HTMLPath2)))
                                     {
-                                        LORNEVIKConectorSoapClient PortalCoreClient = new LORNEVIKConectorSoapClient();
-                                        string address = ConfigurationManager.AppSettings["Endereco"];
-                                        if (!string.IsNullOrEmpty(address))
+                                        using (LORNEVIKConectorSoapClient PortalCoreClient = new LORNEVIKConectorSoapClient())
                                         {
-                                            if (address.ToUpper().Contains("HTTP"))
-                                                address += "/moabconector/moabconector.asmx";
-                                            else
-                                                address = "http://" + address + "/moabconector/moabconector.asmx";
-                                            PortalCoreClient.Endpoint.Address = new System.ServiceModel.EndpointAddress(address);
+                                            string address = ConfigurationManager.AppSettings["Endereco"];
+                                            if (!string.IsNullOrEmpty(address))
+                                            {
+                                                if (address.ToUpper().Contains("HTTP"))
+                                                    address += "/moabconector/moabconector.asmx";
+                                                else
+                                                    address = "http://" + address + "/moabconector/moabconector.asmx";
+                                                PortalCoreClient.Endpoint.Address = new System.ServiceModel.EndpointAddress(address);
+                                            }
+                                            PortalCoreClient.WriteBinarFile(fs.ToArray(), BilhetadorId + "_HTML_TONER" + serial + "_" + DateTime.Now.Month.ToString() + "_Serial.html");
                                         }
-                                        PortalCoreClient.WriteBinarFile(fs.ToArray(), BilhetadorId + "_HTML_TONER" + serial + "_" + DateTime.Now.Month.ToString() + "_Serial.html");
                                     }
                                 }
                             }
@@ -951,17 +971,19 @@ namespace BilhetadorFisico.BusinessLogics.Bilhetagem
             try
             {
                 string address = ConfigurationManager.AppSettings["Endereco"];
-                LORNEVIKConectorSoapClient PortalCoreClient = new LORNEVIKConectorSoapClient();
-                if (!string.IsNullOrEmpty(address))
+                using (LORNEVIKConectorSoapClient PortalCoreClient = new LORNEVIKConectorSoapClient())
                 {
-                    if (address.ToUpper().Contains("HTTP"))
-                        address += "/moabconector/moabconector.asmx";
-                    else
-                        address = "http://" + address + "/moabconector/moabconector.asmx";
-                    PortalCoreClient.Endpoint.Address = new System.ServiceModel.EndpointAddress(address);
+                    if (!string.IsNullOrEmpty(address))
+                    {
+                        if (address.ToUpper().Contains("HTTP"))
+                            address += "/moabconector/moabconector.asmx";
+                        else
+                            address = "http://" + address + "/moabconector/moabconector.asmx";
+                        PortalCoreClient.Endpoint.Address = new System.ServiceModel.EndpointAddress(address);
+                    }
+                    var bilhetador = PortalCoreClient.ObterBilhetador(idBilhetador);
+                    return bilhetador._envia_dados;
                 }
-                var bilhetador = PortalCoreClient.ObterBilhetador(idBilhetador);
-                return bilhetador._envia_dados;
             }
             catch
             {
