@@ -1486,8 +1486,9 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                             // Consumables are matched by their exact English key. When no entry
                             // exists, a new one is built with the device's own description as its
                             // key and a fixed consumable id, then appended to the caller's list;
-                            // an entry already in the list is updated in place. Table rows 2 to 7 are read in order inside one try, so the first
-                            // failure stops the remaining items.
+                            // an entry already in the list is updated in place. Table rows 2 to 7
+                            // are read in order inside one try, so the first failure stops the
+                            // remaining items.
                             CONSUMIVEL_WEB entConsumivelFusor = consumiveis.Where(ct => ct._ChaveDeBusca == "Fuser").FirstOrDefault();
                             if (entConsumivelFusor == null)
                             {
