@@ -201,7 +201,7 @@ namespace BilhetadorFisico.BusinessLogics.Bilhetagem
 
                                         using (var fs = new System.IO.MemoryStream(System.IO.File.ReadAllBytes(HTMLPath)))
                                         {
-                                            using (LORNEVIKConectorSoapClient PortalCoreClient = new LORNEVIKConectorSoapClient())
+                                            using (LORNEVIKConectorSoapClient cliente = new LORNEVIKConectorSoapClient())
                                             {
                                                 string address = ConfigurationManager.AppSettings["Endereco"];
                                                 if (!string.IsNullOrEmpty(address))
@@ -210,12 +210,12 @@ namespace BilhetadorFisico.BusinessLogics.Bilhetagem
                                                         address += "/moabconector/moabconector.asmx";
                                                     else
                                                         address = "http://" + address + "/moabconector/moabconector.asmx";
-                                                    PortalCoreClient.Endpoint.Address = new System.ServiceModel.EndpointAddress(address);
+                                                    cliente.Endpoint.Address = new System.ServiceModel.EndpointAddress(address);
                                                 }
                                                 // The uploaded name adds the device IP to the local
                                                 // name, so two devices reporting the same serial still
                                                 // produce separate files on the server.
-                                                PortalCoreClient.WriteBinarFile(fs.ToArray(), BilhetadorId.ToString() + "_HTML_" + serial + "_" + impressora.impressora_IP + "_" + DateTime.Now.Month.ToString() + ".html");
+                                                cliente.WriteBinarFile(fs.ToArray(), BilhetadorId.ToString() + "_HTML_" + serial + "_" + impressora.impressora_IP + "_" + DateTime.Now.Month.ToString() + ".html");
                                             }
                                         }
                                     }
@@ -259,7 +259,7 @@ namespace BilhetadorFisico.BusinessLogics.Bilhetagem
                                         }
                                         using (var fs = new System.IO.MemoryStream(System.IO.File.ReadAllBytes(HTMLPath)))
                                         {
-                                            using (LORNEVIKConectorSoapClient PortalCoreClient = new LORNEVIKConectorSoapClient())
+                                            using (LORNEVIKConectorSoapClient cliente = new LORNEVIKConectorSoapClient())
                                             {
                                                 string address = ConfigurationManager.AppSettings["Endereco"];
                                                 if (!string.IsNullOrEmpty(address))
@@ -268,9 +268,9 @@ namespace BilhetadorFisico.BusinessLogics.Bilhetagem
                                                         address += "/moabconector/moabconector.asmx";
                                                     else
                                                         address = "http://" + address + "/moabconector/moabconector.asmx";
-                                                    PortalCoreClient.Endpoint.Address = new System.ServiceModel.EndpointAddress(address);
+                                                    cliente.Endpoint.Address = new System.ServiceModel.EndpointAddress(address);
                                                 }
-                                                PortalCoreClient.WriteBinarFile(fs.ToArray(), BilhetadorId.ToString() + "_HTML_" + serial + "_" + impressora.impressora_IP + "_" + DateTime.Now.Month.ToString() + ".html");
+                                                cliente.WriteBinarFile(fs.ToArray(), BilhetadorId.ToString() + "_HTML_" + serial + "_" + impressora.impressora_IP + "_" + DateTime.Now.Month.ToString() + ".html");
                                             }
                                         }
                                     }
@@ -331,7 +331,7 @@ namespace BilhetadorFisico.BusinessLogics.Bilhetagem
                                     }
                                     using (var fs = new System.IO.MemoryStream(System.IO.File.ReadAllBytes(HTMLPath)))
                                     {
-                                        using (LORNEVIKConectorSoapClient PortalCoreClient = new LORNEVIKConectorSoapClient())
+                                        using (LORNEVIKConectorSoapClient cliente = new LORNEVIKConectorSoapClient())
                                         {
                                             string address = ConfigurationManager.AppSettings["Endereco"];
                                             if (!string.IsNullOrEmpty(address))
@@ -340,9 +340,9 @@ namespace BilhetadorFisico.BusinessLogics.Bilhetagem
                                                     address += "/moabconector/moabconector.asmx";
                                                 else
                                                     address = "http://" + address + "/moabconector/moabconector.asmx";
-                                                PortalCoreClient.Endpoint.Address = new System.ServiceModel.EndpointAddress(address);
+                                                cliente.Endpoint.Address = new System.ServiceModel.EndpointAddress(address);
                                             }
-                                            PortalCoreClient.WriteBinarFile(fs.ToArray(), BilhetadorId.ToString() + "_HTML_" + impressora.impressora_serial + "_" + impressora.impressora_IP + "_" + DateTime.Now.Month.ToString() + ".html");
+                                            cliente.WriteBinarFile(fs.ToArray(), BilhetadorId.ToString() + "_HTML_" + impressora.impressora_serial + "_" + impressora.impressora_IP + "_" + DateTime.Now.Month.ToString() + ".html");
                                         }
                                     }
                                     // A second page is captured and uploaded under a "TONER" name,
@@ -351,7 +351,7 @@ namespace BilhetadorFisico.BusinessLogics.Bilhetagem
                                     client.DownloadFile("http://" + impressora.impressora_IP + "/general/status.html", HTMLPath2);
                                     using (var fs = new System.IO.MemoryStream(System.IO.File.ReadAllBytes(HTMLPath2)))
                                     {
-                                        using (LORNEVIKConectorSoapClient PortalCoreClient = new LORNEVIKConectorSoapClient())
+                                        using (LORNEVIKConectorSoapClient cliente = new LORNEVIKConectorSoapClient())
                                         {
                                             string address = ConfigurationManager.AppSettings["Endereco"];
                                             if (!string.IsNullOrEmpty(address))
@@ -360,9 +360,9 @@ namespace BilhetadorFisico.BusinessLogics.Bilhetagem
                                                     address += "/moabconector/moabconector.asmx";
                                                 else
                                                     address = "http://" + address + "/moabconector/moabconector.asmx";
-                                                PortalCoreClient.Endpoint.Address = new System.ServiceModel.EndpointAddress(address);
+                                                cliente.Endpoint.Address = new System.ServiceModel.EndpointAddress(address);
                                             }
-                                            PortalCoreClient.WriteBinarFile(fs.ToArray(), BilhetadorId + "_HTML_TONER" + impressora.impressora_serial + "_" + DateTime.Now.Month.ToString() + "_Serial.html");
+                                            cliente.WriteBinarFile(fs.ToArray(), BilhetadorId + "_HTML_TONER" + impressora.impressora_serial + "_" + DateTime.Now.Month.ToString() + "_Serial.html");
                                         }
                                     }
                                 }
@@ -409,7 +409,7 @@ namespace BilhetadorFisico.BusinessLogics.Bilhetagem
                                     client.DownloadFile("http://" + impressora.impressora_IP + "/counter.asp?Lang=br", HTMLPath);
                                     using (var fs = new System.IO.MemoryStream(System.IO.File.ReadAllBytes(HTMLPath)))
                                     {
-                                        using (LORNEVIKConectorSoapClient PortalCoreClient = new LORNEVIKConectorSoapClient())
+                                        using (LORNEVIKConectorSoapClient cliente = new LORNEVIKConectorSoapClient())
                                         {
                                             string address = ConfigurationManager.AppSettings["Endereco"];
                                             if (!string.IsNullOrEmpty(address))
@@ -418,16 +418,16 @@ namespace BilhetadorFisico.BusinessLogics.Bilhetagem
                                                     address += "/moabconector/moabconector.asmx";
                                                 else
                                                     address = "http://" + address + "/moabconector/moabconector.asmx";
-                                                PortalCoreClient.Endpoint.Address = new System.ServiceModel.EndpointAddress(address);
+                                                cliente.Endpoint.Address = new System.ServiceModel.EndpointAddress(address);
                                             }
-                                            PortalCoreClient.WriteBinarFile(fs.ToArray(), BilhetadorId + "_HTML_" + serial + "_" + DateTime.Now.Month.ToString() + "_Serial.html");
+                                            cliente.WriteBinarFile(fs.ToArray(), BilhetadorId + "_HTML_" + serial + "_" + DateTime.Now.Month.ToString() + "_Serial.html");
                                         }
                                     }
                                     string HTMLPath2 = dir + @"\" + BilhetadorId + "_HTML_TONER_" + serial + "_" + DateTime.Now.Month.ToString() + ".html";
                                     client.DownloadFile("http://" + impressora.impressora_IP + "/main.asp?Lang=br", HTMLPath2);
                                     using (var fs = new System.IO.MemoryStream(System.IO.File.ReadAllBytes(HTMLPath2)))
                                     {
-                                        using (LORNEVIKConectorSoapClient PortalCoreClient = new LORNEVIKConectorSoapClient())
+                                        using (LORNEVIKConectorSoapClient cliente = new LORNEVIKConectorSoapClient())
                                         {
                                             string address = ConfigurationManager.AppSettings["Endereco"];
                                             if (!string.IsNullOrEmpty(address))
@@ -436,9 +436,9 @@ namespace BilhetadorFisico.BusinessLogics.Bilhetagem
                                                     address += "/moabconector/moabconector.asmx";
                                                 else
                                                     address = "http://" + address + "/moabconector/moabconector.asmx";
-                                                PortalCoreClient.Endpoint.Address = new System.ServiceModel.EndpointAddress(address);
+                                                cliente.Endpoint.Address = new System.ServiceModel.EndpointAddress(address);
                                             }
-                                            PortalCoreClient.WriteBinarFile(fs.ToArray(), BilhetadorId + "_HTML_TONER" + serial + "_" + DateTime.Now.Month.ToString() + "_Serial.html");
+                                            cliente.WriteBinarFile(fs.ToArray(), BilhetadorId + "_HTML_TONER" + serial + "_" + DateTime.Now.Month.ToString() + "_Serial.html");
                                         }
                                     }
                                 }
@@ -485,7 +485,7 @@ namespace BilhetadorFisico.BusinessLogics.Bilhetagem
                                     client.DownloadFile("https://" + impressora.impressora_IP + "/PRESENTATION/ADVANCED/INFO_MENTINFO/TOP", HTMLPath);
                                     using (var fs = new System.IO.MemoryStream(System.IO.File.ReadAllBytes(HTMLPath)))
                                     {
-                                        using (LORNEVIKConectorSoapClient PortalCoreClient = new LORNEVIKConectorSoapClient())
+                                        using (LORNEVIKConectorSoapClient cliente = new LORNEVIKConectorSoapClient())
                                         {
                                             string address = ConfigurationManager.AppSettings["Endereco"];
                                             if (!string.IsNullOrEmpty(address))
@@ -494,16 +494,16 @@ namespace BilhetadorFisico.BusinessLogics.Bilhetagem
                                                     address += "/moabconector/moabconector.asmx";
                                                 else
                                                     address = "http://" + address + "/moabconector/moabconector.asmx";
-                                                PortalCoreClient.Endpoint.Address = new System.ServiceModel.EndpointAddress(address);
+                                                cliente.Endpoint.Address = new System.ServiceModel.EndpointAddress(address);
                                             }
-                                            PortalCoreClient.WriteBinarFile(fs.ToArray(), BilhetadorId + "_HTML_" + serial + "_" + DateTime.Now.Month.ToString() + "_Serial.html");
+                                            cliente.WriteBinarFile(fs.ToArray(), BilhetadorId + "_HTML_" + serial + "_" + DateTime.Now.Month.ToString() + "_Serial.html");
                                         }
                                     }
                                     string HTMLPath2 = dir + @"\" + BilhetadorId + "_HTML_TONER_" + serial + "_" + DateTime.Now.Month.ToString() + ".html";
                                     client.DownloadFile("https://" + impressora.impressora_IP + "/PRESENTATION/ADVANCED/INFO_PRTINFO/TOP", HTMLPath2);
                                     using (var fs = new System.IO.MemoryStream(System.IO.File.ReadAllBytes(HTMLPath2)))
                                     {
-                                        using (LORNEVIKConectorSoapClient PortalCoreClient = new LORNEVIKConectorSoapClient())
+                                        using (LORNEVIKConectorSoapClient cliente = new LORNEVIKConectorSoapClient())
                                         {
                                             string address = ConfigurationManager.AppSettings["Endereco"];
                                             if (!string.IsNullOrEmpty(address))
@@ -512,9 +512,9 @@ namespace BilhetadorFisico.BusinessLogics.Bilhetagem
                                                     address += "/moabconector/moabconector.asmx";
                                                 else
                                                     address = "http://" + address + "/moabconector/moabconector.asmx";
-                                                PortalCoreClient.Endpoint.Address = new System.ServiceModel.EndpointAddress(address);
+                                                cliente.Endpoint.Address = new System.ServiceModel.EndpointAddress(address);
                                             }
-                                            PortalCoreClient.WriteBinarFile(fs.ToArray(), BilhetadorId + "_HTML_TONER" + serial + "_" + DateTime.Now.Month.ToString() + "_Serial.html");
+                                            cliente.WriteBinarFile(fs.ToArray(), BilhetadorId + "_HTML_TONER" + serial + "_" + DateTime.Now.Month.ToString() + "_Serial.html");
                                         }
                                     }
                                 }
@@ -558,7 +558,7 @@ namespace BilhetadorFisico.BusinessLogics.Bilhetagem
                                     client.DownloadFile("http://" + impressora.impressora_IP + "/countsum.htm", HTMLPath);
                                     using (var fs = new System.IO.MemoryStream(System.IO.File.ReadAllBytes(HTMLPath)))
                                     {
-                                        using (LORNEVIKConectorSoapClient PortalCoreClient = new LORNEVIKConectorSoapClient())
+                                        using (LORNEVIKConectorSoapClient cliente = new LORNEVIKConectorSoapClient())
                                         {
                                             string address = ConfigurationManager.AppSettings["Endereco"];
                                             if (!string.IsNullOrEmpty(address))
@@ -567,16 +567,16 @@ namespace BilhetadorFisico.BusinessLogics.Bilhetagem
                                                     address += "/moabconector/moabconector.asmx";
                                                 else
                                                     address = "http://" + address + "/moabconector/moabconector.asmx";
-                                                PortalCoreClient.Endpoint.Address = new System.ServiceModel.EndpointAddress(address);
+                                                cliente.Endpoint.Address = new System.ServiceModel.EndpointAddress(address);
                                             }
-                                            PortalCoreClient.WriteBinarFile(fs.ToArray(), BilhetadorId + "_HTML_" + serial + "_" + DateTime.Now.Month.ToString() + "_Serial.html");
+                                            cliente.WriteBinarFile(fs.ToArray(), BilhetadorId + "_HTML_" + serial + "_" + DateTime.Now.Month.ToString() + "_Serial.html");
                                         }
                                     }
                                     string HTMLPath2 = dir + @"\" + BilhetadorId + "_HTML_TONER_" + serial + "_" + DateTime.Now.Month.ToString() + ".html";
                                     client.DownloadFile("http://" + impressora.impressora_IP + "/printer/suppliessum.htm", HTMLPath2);
                                     using (var fs = new System.IO.MemoryStream(System.IO.File.ReadAllBytes(HTMLPath2)))
                                     {
-                                        using (LORNEVIKConectorSoapClient PortalCoreClient = new LORNEVIKConectorSoapClient())
+                                        using (LORNEVIKConectorSoapClient cliente = new LORNEVIKConectorSoapClient())
                                         {
                                             string address = ConfigurationManager.AppSettings["Endereco"];
                                             if (!string.IsNullOrEmpty(address))
@@ -585,9 +585,9 @@ namespace BilhetadorFisico.BusinessLogics.Bilhetagem
                                                     address += "/moabconector/moabconector.asmx";
                                                 else
                                                     address = "http://" + address + "/moabconector/moabconector.asmx";
-                                                PortalCoreClient.Endpoint.Address = new System.ServiceModel.EndpointAddress(address);
+                                                cliente.Endpoint.Address = new System.ServiceModel.EndpointAddress(address);
                                             }
-                                            PortalCoreClient.WriteBinarFile(fs.ToArray(), BilhetadorId + "_HTML_TONER" + serial + "_" + DateTime.Now.Month.ToString() + "_Serial.html");
+                                            cliente.WriteBinarFile(fs.ToArray(), BilhetadorId + "_HTML_TONER" + serial + "_" + DateTime.Now.Month.ToString() + "_Serial.html");
                                         }
                                     }
                                 }
@@ -971,7 +971,7 @@ namespace BilhetadorFisico.BusinessLogics.Bilhetagem
             try
             {
                 string address = ConfigurationManager.AppSettings["Endereco"];
-                using (LORNEVIKConectorSoapClient PortalCoreClient = new LORNEVIKConectorSoapClient())
+                using (LORNEVIKConectorSoapClient cliente = new LORNEVIKConectorSoapClient())
                 {
                     if (!string.IsNullOrEmpty(address))
                     {
@@ -979,9 +979,9 @@ namespace BilhetadorFisico.BusinessLogics.Bilhetagem
                             address += "/moabconector/moabconector.asmx";
                         else
                             address = "http://" + address + "/moabconector/moabconector.asmx";
-                        PortalCoreClient.Endpoint.Address = new System.ServiceModel.EndpointAddress(address);
+                        cliente.Endpoint.Address = new System.ServiceModel.EndpointAddress(address);
                     }
-                    var bilhetador = PortalCoreClient.ObterBilhetador(idBilhetador);
+                    var bilhetador = cliente.ObterBilhetador(idBilhetador);
                     return bilhetador._envia_dados;
                 }
             }

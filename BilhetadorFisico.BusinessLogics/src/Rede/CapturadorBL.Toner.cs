@@ -1631,23 +1631,23 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                         string nivelstoner1 = ObterDadosSNMP(ip, ".1.3.6.1.2.1.43.11.1.1.6.1.1");
                         string tonnerSerial11 = nivelstoner1.Substring(nivelstoner1.Length - 11);
 
-                        TONER TonerPreto1 = new TONER();
-                        TonerPreto1.CONTADOR_TONER = new List<CONTADOR_TONER>();
-                        TonerPreto1.TIPO_TONER_ID = 2;
-                        TonerPreto1.TIPO_TONER = new TIPO_TONER() { TIPO_TONER_ID = 2, TIPO_TONER_DESCRICAO = "Cyan" };
-                        TonerPreto1.TONER_SERIAL = tonnerSerial11;
+                        TONER TonerCiano = new TONER();
+                        TonerCiano.CONTADOR_TONER = new List<CONTADOR_TONER>();
+                        TonerCiano.TIPO_TONER_ID = 2;
+                        TonerCiano.TIPO_TONER = new TIPO_TONER() { TIPO_TONER_ID = 2, TIPO_TONER_DESCRICAO = "Cyan" };
+                        TonerCiano.TONER_SERIAL = tonnerSerial11;
                         try
                         {
-                            int tonerRendimentoPreto1 = Convert.ToInt32(ObterDadosSNMP(ip, ".1.3.6.1.2.1.43.11.1.1.8.1.1"));
-                            TonerPreto1.TONER_RENDIMENTO = tonerRendimentoPreto1;
+                            int tonerRendimentoCiano = Convert.ToInt32(ObterDadosSNMP(ip, ".1.3.6.1.2.1.43.11.1.1.8.1.1"));
+                            TonerCiano.TONER_RENDIMENTO = tonerRendimentoCiano;
                         }
                         catch
                         {
-                            TonerPreto1.TONER_RENDIMENTO = null;
+                            TonerCiano.TONER_RENDIMENTO = null;
                         }
-                        TonerPreto1.TONER_GENUINO = true;
+                        TonerCiano.TONER_GENUINO = true;
 
-                        CONTADOR_TONER contadorTonerPreto1 = new CONTADOR_TONER();
+                        CONTADOR_TONER contadorTonerCiano = new CONTADOR_TONER();
                         try
                         {
 
@@ -1655,35 +1655,35 @@ namespace BilhetadorFisico.BusinessLogics.Rede
 
                             int tonerporc = nivelstonerPreto * 100;
 
-                            int rendto = Convert.ToInt32(TonerPreto1.TONER_RENDIMENTO == null ? null : (int?)(tonerporc / TonerPreto1.TONER_RENDIMENTO));
+                            int rendto = Convert.ToInt32(TonerCiano.TONER_RENDIMENTO == null ? null : (int?)(tonerporc / TonerCiano.TONER_RENDIMENTO));
                             int monoporcento = Convert.ToInt32(rendto);
-                            contadorTonerPreto1.CONTADOR_TONER_QTDE = monoporcento;
-                            contadorTonerPreto1.CONTADOR_TONER_DATA_LEITURA = DateTime.Now;
+                            contadorTonerCiano.CONTADOR_TONER_QTDE = monoporcento;
+                            contadorTonerCiano.CONTADOR_TONER_DATA_LEITURA = DateTime.Now;
                         }
                         catch { }
-                        TonerPreto1.CONTADOR_TONER.Add(contadorTonerPreto1);
-                        ret.Add(TonerPreto1);
+                        TonerCiano.CONTADOR_TONER.Add(contadorTonerCiano);
+                        ret.Add(TonerCiano);
 
                         string nivelstoner2 = ObterDadosSNMP(ip, ".1.3.6.1.2.1.43.11.1.1.6.1.2");
                         string tonnerSerial12 = nivelstoner2.Substring(nivelstoner2.Length - 11);
 
-                        TONER TonerPreto2 = new TONER();
-                        TonerPreto2.CONTADOR_TONER = new List<CONTADOR_TONER>();
-                        TonerPreto2.TIPO_TONER_ID = 3;
-                        TonerPreto2.TIPO_TONER = new TIPO_TONER() { TIPO_TONER_ID = 3, TIPO_TONER_DESCRICAO = "Magenta" };
-                        TonerPreto2.TONER_SERIAL = tonnerSerial12;
+                        TONER TonerMagenta = new TONER();
+                        TonerMagenta.CONTADOR_TONER = new List<CONTADOR_TONER>();
+                        TonerMagenta.TIPO_TONER_ID = 3;
+                        TonerMagenta.TIPO_TONER = new TIPO_TONER() { TIPO_TONER_ID = 3, TIPO_TONER_DESCRICAO = "Magenta" };
+                        TonerMagenta.TONER_SERIAL = tonnerSerial12;
                         try
                         {
-                            int tonerRendimentoPreto2 = Convert.ToInt32(ObterDadosSNMP(ip, ".1.3.6.1.2.1.43.11.1.1.8.1.2"));
-                            TonerPreto2.TONER_RENDIMENTO = tonerRendimentoPreto2;
+                            int tonerRendimentoMagenta = Convert.ToInt32(ObterDadosSNMP(ip, ".1.3.6.1.2.1.43.11.1.1.8.1.2"));
+                            TonerMagenta.TONER_RENDIMENTO = tonerRendimentoMagenta;
                         }
                         catch
                         {
-                            TonerPreto2.TONER_RENDIMENTO = null;
+                            TonerMagenta.TONER_RENDIMENTO = null;
                         }
-                        TonerPreto2.TONER_GENUINO = true;
+                        TonerMagenta.TONER_GENUINO = true;
 
-                        CONTADOR_TONER contadorTonerPreto2 = new CONTADOR_TONER();
+                        CONTADOR_TONER contadorTonerMagenta = new CONTADOR_TONER();
                         try
                         {
 
@@ -1691,35 +1691,35 @@ namespace BilhetadorFisico.BusinessLogics.Rede
 
                             int tonerporc = nivelstonerPreto * 100;
 
-                            int rendto = Convert.ToInt32(TonerPreto2.TONER_RENDIMENTO == null ? null : (int?)(tonerporc / TonerPreto2.TONER_RENDIMENTO));
+                            int rendto = Convert.ToInt32(TonerMagenta.TONER_RENDIMENTO == null ? null : (int?)(tonerporc / TonerMagenta.TONER_RENDIMENTO));
                             int monoporcento = Convert.ToInt32(rendto);
-                            contadorTonerPreto2.CONTADOR_TONER_QTDE = monoporcento;
-                            contadorTonerPreto2.CONTADOR_TONER_DATA_LEITURA = DateTime.Now;
+                            contadorTonerMagenta.CONTADOR_TONER_QTDE = monoporcento;
+                            contadorTonerMagenta.CONTADOR_TONER_DATA_LEITURA = DateTime.Now;
                         }
                         catch { }
-                        TonerPreto2.CONTADOR_TONER.Add(contadorTonerPreto2);
-                        ret.Add(TonerPreto2);
+                        TonerMagenta.CONTADOR_TONER.Add(contadorTonerMagenta);
+                        ret.Add(TonerMagenta);
 
                         string nivelstoner3 = ObterDadosSNMP(ip, ".1.3.6.1.2.1.43.11.1.1.6.1.3");
                         string tonnerSerial13 = nivelstoner3.Substring(nivelstoner3.Length - 11);
 
-                        TONER TonerPreto3 = new TONER();
-                        TonerPreto3.CONTADOR_TONER = new List<CONTADOR_TONER>();
-                        TonerPreto3.TIPO_TONER_ID = 4;
-                        TonerPreto3.TIPO_TONER = new TIPO_TONER() { TIPO_TONER_ID = 4, TIPO_TONER_DESCRICAO = "Yelow" };
-                        TonerPreto3.TONER_SERIAL = tonnerSerial13;
+                        TONER TonerAmarelo = new TONER();
+                        TonerAmarelo.CONTADOR_TONER = new List<CONTADOR_TONER>();
+                        TonerAmarelo.TIPO_TONER_ID = 4;
+                        TonerAmarelo.TIPO_TONER = new TIPO_TONER() { TIPO_TONER_ID = 4, TIPO_TONER_DESCRICAO = "Yelow" };
+                        TonerAmarelo.TONER_SERIAL = tonnerSerial13;
                         try
                         {
-                            int tonerRendimentoPreto3 = Convert.ToInt32(ObterDadosSNMP(ip, ".1.3.6.1.2.1.43.11.1.1.8.1.3"));
-                            TonerPreto3.TONER_RENDIMENTO = tonerRendimentoPreto3;
+                            int tonerRendimentoAmarelo = Convert.ToInt32(ObterDadosSNMP(ip, ".1.3.6.1.2.1.43.11.1.1.8.1.3"));
+                            TonerAmarelo.TONER_RENDIMENTO = tonerRendimentoAmarelo;
                         }
                         catch
                         {
-                            TonerPreto3.TONER_RENDIMENTO = null;
+                            TonerAmarelo.TONER_RENDIMENTO = null;
                         }
-                        TonerPreto3.TONER_GENUINO = true;
+                        TonerAmarelo.TONER_GENUINO = true;
 
-                        CONTADOR_TONER contadorTonerPreto3 = new CONTADOR_TONER();
+                        CONTADOR_TONER contadorTonerAmarelo = new CONTADOR_TONER();
                         try
                         {
 
@@ -1727,14 +1727,14 @@ namespace BilhetadorFisico.BusinessLogics.Rede
 
                             int tonerporc = nivelstonerPreto * 100;
 
-                            int rendto = Convert.ToInt32(TonerPreto3.TONER_RENDIMENTO == null ? null : (int?)(tonerporc / TonerPreto3.TONER_RENDIMENTO));
+                            int rendto = Convert.ToInt32(TonerAmarelo.TONER_RENDIMENTO == null ? null : (int?)(tonerporc / TonerAmarelo.TONER_RENDIMENTO));
                             int monoporcento = Convert.ToInt32(rendto);
-                            contadorTonerPreto3.CONTADOR_TONER_QTDE = monoporcento;
-                            contadorTonerPreto3.CONTADOR_TONER_DATA_LEITURA = DateTime.Now;
+                            contadorTonerAmarelo.CONTADOR_TONER_QTDE = monoporcento;
+                            contadorTonerAmarelo.CONTADOR_TONER_DATA_LEITURA = DateTime.Now;
                         }
                         catch { }
-                        TonerPreto3.CONTADOR_TONER.Add(contadorTonerPreto3);
-                        ret.Add(TonerPreto3);
+                        TonerAmarelo.CONTADOR_TONER.Add(contadorTonerAmarelo);
+                        ret.Add(TonerAmarelo);
 
                         try
                         {

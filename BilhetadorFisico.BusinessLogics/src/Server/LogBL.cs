@@ -17,23 +17,23 @@ namespace BilhetadorFisico.BusinessLogics.Server
         {
             try
             {
-                using (LORNEVIKConectorSoapClient LORNEVIKConfig = new LORNEVIKConectorSoapClient())
+                using (LORNEVIKConectorSoapClient cliente = new LORNEVIKConectorSoapClient())
                 {
-                    string InfoLORNEVIK = System.Configuration.ConfigurationManager.AppSettings["Endereco"];
-                    if (!string.IsNullOrEmpty(InfoLORNEVIK))
+                    string endereco = System.Configuration.ConfigurationManager.AppSettings["Endereco"];
+                    if (!string.IsNullOrEmpty(endereco))
                     {
-                        if (!InfoLORNEVIK.ToUpper().Contains("HTTP"))
-                            InfoLORNEVIK = "http://" + InfoLORNEVIK + "/moabconector/moabconector.asmx";
+                        if (!endereco.ToUpper().Contains("HTTP"))
+                            endereco = "http://" + endereco + "/moabconector/moabconector.asmx";
                         else
-                            InfoLORNEVIK += "/moabconector/moabconector.asmx";
+                            endereco += "/moabconector/moabconector.asmx";
 
-                        LORNEVIKConfig.Endpoint.Address = new EndpointAddress(InfoLORNEVIK);                 
+                        cliente.Endpoint.Address = new EndpointAddress(endereco);                 
                     }
 
                     // Any failure here, including a false-free exception from the call or a bad
                     // configured address, falls to the catch, which stores the entry locally and
                     // reports success anyway.
-                    return LORNEVIKConfig.EnviarLog(idBilhetador, Log, DateTime.Now, Evento);
+                    return cliente.EnviarLog(idBilhetador, Log, DateTime.Now, Evento);
                 }
             }
             catch
