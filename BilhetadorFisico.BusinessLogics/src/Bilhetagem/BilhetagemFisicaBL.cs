@@ -1,5 +1,6 @@
 using BilhetadorFisico.BusinessLogics.LORNEVIKConector;
 using BilhetadorFisico.BusinessLogics.Rede;
+using BilhetadorFisico.Entities.Bilhetagem;
 using BilhetadorFisico.Entities.Equipamentos;
 using System;
 using System.Collections.Generic;
@@ -802,8 +803,8 @@ namespace BilhetadorFisico.BusinessLogics.Bilhetagem
                     contadorFisico.CONTADOR_FISICO_DATA = DateTime.Now;
                     contadorFisico.CONTADOR_FISICO_QUANTIDADE = contadorGeral;
                     contadorFisico.IMPRESSORA = impressora;
-                    contadorFisico.TIPO_CONTADOR_ID = 1;
-                    contadorFisico.TIPO_CONTADOR = new TIPO_CONTADOR() { TIPO_CONTADOR_ID = 1, TIPO_CONTADOR_DESCRICAO = "Geral" };
+                    contadorFisico.TIPO_CONTADOR_ID = (int)EnumContadores.Geral;
+                    contadorFisico.TIPO_CONTADOR = new TIPO_CONTADOR() { TIPO_CONTADOR_ID = (int)EnumContadores.Geral, TIPO_CONTADOR_DESCRICAO = "Geral" };
                     contadoresFisicos.Add(contadorFisico);
 
                     #region Salva Color
@@ -817,8 +818,8 @@ namespace BilhetadorFisico.BusinessLogics.Bilhetagem
                             contadorFisicoColor.CONTADOR_FISICO_DATA = DateTime.Now;
                             contadorFisicoColor.CONTADOR_FISICO_QUANTIDADE = contadorColor;
                             contadorFisicoColor.IMPRESSORA = impressora;
-                            contadorFisicoColor.TIPO_CONTADOR_ID = 3;
-                            contadorFisicoColor.TIPO_CONTADOR = new TIPO_CONTADOR() { TIPO_CONTADOR_ID = 3, TIPO_CONTADOR_DESCRICAO = "Color" };
+                            contadorFisicoColor.TIPO_CONTADOR_ID = (int)EnumContadores.Color;
+                            contadorFisicoColor.TIPO_CONTADOR = new TIPO_CONTADOR() { TIPO_CONTADOR_ID = (int)EnumContadores.Color, TIPO_CONTADOR_DESCRICAO = "Color" };
                             contadoresFisicos.Add(contadorFisicoColor);
                         }
                         catch { }
@@ -833,8 +834,8 @@ namespace BilhetadorFisico.BusinessLogics.Bilhetagem
                             contadorFisicoDuplex.CONTADOR_FISICO_DATA = DateTime.Now;
                             contadorFisicoDuplex.CONTADOR_FISICO_QUANTIDADE = contadorDuplex;
                             contadorFisicoDuplex.IMPRESSORA = impressora;
-                            contadorFisicoDuplex.TIPO_CONTADOR_ID = 2;
-                            contadorFisicoDuplex.TIPO_CONTADOR = new TIPO_CONTADOR() { TIPO_CONTADOR_ID = 2, TIPO_CONTADOR_DESCRICAO = "Duplex" };
+                            contadorFisicoDuplex.TIPO_CONTADOR_ID = (int)EnumContadores.Duplex;
+                            contadorFisicoDuplex.TIPO_CONTADOR = new TIPO_CONTADOR() { TIPO_CONTADOR_ID = (int)EnumContadores.Duplex, TIPO_CONTADOR_DESCRICAO = "Duplex" };
                             contadoresFisicos.Add(contadorFisicoDuplex);
                         }
                         catch { }
@@ -850,8 +851,8 @@ namespace BilhetadorFisico.BusinessLogics.Bilhetagem
                             contadorFisicoDigitaliza.CONTADOR_FISICO_DATA = DateTime.Now;
                             contadorFisicoDigitaliza.CONTADOR_FISICO_QUANTIDADE = contadorDigitaliza;
                             contadorFisicoDigitaliza.IMPRESSORA = impressora;
-                            contadorFisicoDigitaliza.TIPO_CONTADOR_ID = 6;
-                            contadorFisicoDigitaliza.TIPO_CONTADOR = new TIPO_CONTADOR() { TIPO_CONTADOR_ID = 6, TIPO_CONTADOR_DESCRICAO = "Digitalização" };
+                            contadorFisicoDigitaliza.TIPO_CONTADOR_ID = (int)EnumContadores.Digitalizacao;
+                            contadorFisicoDigitaliza.TIPO_CONTADOR = new TIPO_CONTADOR() { TIPO_CONTADOR_ID = (int)EnumContadores.Digitalizacao, TIPO_CONTADOR_DESCRICAO = "Digitalização" };
 
                             contadoresFisicos.Add(contadorFisicoDigitaliza);
                         }
@@ -868,8 +869,8 @@ namespace BilhetadorFisico.BusinessLogics.Bilhetagem
                             contadorFisicocopia.CONTADOR_FISICO_DATA = DateTime.Now;
                             contadorFisicocopia.CONTADOR_FISICO_QUANTIDADE = contadorCopia;
                             contadorFisicocopia.IMPRESSORA = impressora;
-                            contadorFisicocopia.TIPO_CONTADOR_ID = 7;
-                            contadorFisicocopia.TIPO_CONTADOR = new TIPO_CONTADOR() { TIPO_CONTADOR_ID = 7, TIPO_CONTADOR_DESCRICAO = "Cópia" };
+                            contadorFisicocopia.TIPO_CONTADOR_ID = (int)EnumContadores.copia;
+                            contadorFisicocopia.TIPO_CONTADOR = new TIPO_CONTADOR() { TIPO_CONTADOR_ID = (int)EnumContadores.copia, TIPO_CONTADOR_DESCRICAO = "Cópia" };
                             contadoresFisicos.Add(contadorFisicocopia);
                         }
                         catch { }
@@ -885,8 +886,8 @@ namespace BilhetadorFisico.BusinessLogics.Bilhetagem
                             contadorFisicoDigitalizaRede.CONTADOR_FISICO_DATA = DateTime.Now;
                             contadorFisicoDigitalizaRede.CONTADOR_FISICO_QUANTIDADE = contadorDigitalizaRede;
                             contadorFisicoDigitalizaRede.IMPRESSORA = impressora;
-                            contadorFisicoDigitalizaRede.TIPO_CONTADOR_ID = 8;
-                            contadorFisicoDigitalizaRede.TIPO_CONTADOR = new TIPO_CONTADOR() { TIPO_CONTADOR_ID = 8, TIPO_CONTADOR_DESCRICAO = "Digitalizacao_Rede" };
+                            contadorFisicoDigitalizaRede.TIPO_CONTADOR_ID = (int)EnumContadores.digitalizacao_rede;
+                            contadorFisicoDigitalizaRede.TIPO_CONTADOR = new TIPO_CONTADOR() { TIPO_CONTADOR_ID = (int)EnumContadores.digitalizacao_rede, TIPO_CONTADOR_DESCRICAO = "Digitalizacao_Rede" };
                             contadoresFisicos.Add(contadorFisicoDigitalizaRede);
                         }
                         catch { }
@@ -902,8 +903,8 @@ namespace BilhetadorFisico.BusinessLogics.Bilhetagem
                             contadorFisicoDigitalizaUSB.CONTADOR_FISICO_DATA = DateTime.Now;
                             contadorFisicoDigitalizaUSB.CONTADOR_FISICO_QUANTIDADE = contadorDigitalizaUSB;
                             contadorFisicoDigitalizaUSB.IMPRESSORA = impressora;
-                            contadorFisicoDigitalizaUSB.TIPO_CONTADOR_ID = 9;
-                            contadorFisicoDigitalizaUSB.TIPO_CONTADOR = new TIPO_CONTADOR() { TIPO_CONTADOR_ID = 9, TIPO_CONTADOR_DESCRICAO = "Digitalizacao_USB" };
+                            contadorFisicoDigitalizaUSB.TIPO_CONTADOR_ID = (int)EnumContadores.digitalizacao_USB;
+                            contadorFisicoDigitalizaUSB.TIPO_CONTADOR = new TIPO_CONTADOR() { TIPO_CONTADOR_ID = (int)EnumContadores.digitalizacao_USB, TIPO_CONTADOR_DESCRICAO = "Digitalizacao_USB" };
                             contadoresFisicos.Add(contadorFisicoDigitalizaUSB);
                         }
                         catch { }
@@ -920,8 +921,8 @@ namespace BilhetadorFisico.BusinessLogics.Bilhetagem
                             contadorFisicoA3.CONTADOR_FISICO_DATA = DateTime.Now;
                             contadorFisicoA3.CONTADOR_FISICO_QUANTIDADE = contadorA3;
                             contadorFisicoA3.IMPRESSORA = impressora;
-                            contadorFisicoA3.TIPO_CONTADOR_ID = 4;
-                            contadorFisicoA3.TIPO_CONTADOR = new TIPO_CONTADOR() { TIPO_CONTADOR_ID = 4, TIPO_CONTADOR_DESCRICAO = "A3" };
+                            contadorFisicoA3.TIPO_CONTADOR_ID = (int)EnumContadores.A3;
+                            contadorFisicoA3.TIPO_CONTADOR = new TIPO_CONTADOR() { TIPO_CONTADOR_ID = (int)EnumContadores.A3, TIPO_CONTADOR_DESCRICAO = "A3" };
                             contadoresFisicos.Add(contadorFisicoA3);
                             if (contadorA3Color > 0)
                             {
@@ -929,8 +930,8 @@ namespace BilhetadorFisico.BusinessLogics.Bilhetagem
                                 contadorFisicoA3Color.CONTADOR_FISICO_DATA = DateTime.Now;
                                 contadorFisicoA3Color.CONTADOR_FISICO_QUANTIDADE = contadorA3Color;
                                 contadorFisicoA3Color.IMPRESSORA = impressora;
-                                contadorFisicoA3Color.TIPO_CONTADOR_ID = 5;
-                                contadorFisicoA3Color.TIPO_CONTADOR = new TIPO_CONTADOR() { TIPO_CONTADOR_ID = 5, TIPO_CONTADOR_DESCRICAO = "A3Color" };
+                                contadorFisicoA3Color.TIPO_CONTADOR_ID = (int)EnumContadores.A3Color;
+                                contadorFisicoA3Color.TIPO_CONTADOR = new TIPO_CONTADOR() { TIPO_CONTADOR_ID = (int)EnumContadores.A3Color, TIPO_CONTADOR_DESCRICAO = "A3Color" };
                                 contadoresFisicos.Add(contadorFisicoA3Color);
                             }
 

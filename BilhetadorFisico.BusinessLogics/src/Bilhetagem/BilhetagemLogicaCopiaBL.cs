@@ -1,5 +1,6 @@
 using BilhetadorFisico.BusinessLogics.LORNEVIKConector;
 using BilhetadorFisico.BusinessLogics.Rede;
+using BilhetadorFisico.Entities.Bilhetagem;
 using BilhetadorFisico.Entities.Equipamentos;
 using System;
 using System.Collections.Generic;
@@ -91,8 +92,8 @@ namespace BilhetadorFisico.BusinessLogics.Bilhetagem
                         ctd.CONTADOR_FISICO_DATA = DateTime.Now;
                         ctd.CONTADOR_FISICO_QUANTIDADE = contadorItem;
                         ctd.IMPRESSORA = impressora;
-                        ctd.TIPO_CONTADOR_ID = 7;
-                        ctd.TIPO_CONTADOR = new TIPO_CONTADOR() { TIPO_CONTADOR_ID = 7, TIPO_CONTADOR_DESCRICAO = "Cópia" };
+                        ctd.TIPO_CONTADOR_ID = (int)EnumContadores.copia;
+                        ctd.TIPO_CONTADOR = new TIPO_CONTADOR() { TIPO_CONTADOR_ID = (int)EnumContadores.copia, TIPO_CONTADOR_DESCRICAO = "Cópia" };
                         contador.Add(ctd);
                     }
                 }

@@ -3,6 +3,7 @@ using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
 using System.IO;
+using BilhetadorFisico.Entities.Entidades;
 
 namespace BilhetadorFisico.BusinessLogics.Rede
 {
@@ -34,10 +35,10 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                 // Only manufacturer ids 1 and 2 send a request. Any other id keeps the zero-filled
                 // 1024-byte buffer, so every offset below reads 0, the loop never runs and the
                 // method returns 0.
-                if (idFabricante == 1)
+                if (idFabricante == (int)HostRede.FABRICANTE.LEXMARK)
                     valorRetornado = snmpBl.get("get", ip, community, "1.3.6.1.4.1.641.2.1.5.3.0");
                 
-                if (idFabricante == 2)
+                if (idFabricante == (int)HostRede.FABRICANTE.XEROX)
                     valorRetornado = snmpBl.get("get", ip, community, ".1.3.6.1.4.1.253.8.53.13.2.1.6.1.20.33");
 
                 // A first byte of 255 is the value this code treats as "no usable response", so it

@@ -8,6 +8,7 @@ namespace BilhetadorFisico.BusinessLogics.Rede
     using System.Text;
     using System.IO;
 
+    using BilhetadorFisico.Entities.Entidades;
     using SnmpSharpNet;
     using System.Diagnostics;
 
@@ -1020,7 +1021,7 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                 SnmpSharpNet.SimpleSnmp snmp = new SnmpSharpNet.SimpleSnmp(ip, community);
                 Dictionary<Oid, AsnType> result = null;
 
-                if (idFabricante == 1)
+                if (idFabricante == (int)HostRede.FABRICANTE.LEXMARK)
                 {
                     result = snmp.Get(SnmpVersion.Ver1, new string[] { ".1.3.6.1.4.1.641.6.4.2.2.1.5.1.1" });
 
@@ -1028,7 +1029,7 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                     if (result == null)
                         result = snmp.Get(SnmpVersion.Ver1, new string[] { ".1.3.6.1.4.1.641.2.1.5.3.0" });
                 }
-                else if (idFabricante == 2)
+                else if (idFabricante == (int)HostRede.FABRICANTE.XEROX)
                     result = snmp.Get(SnmpVersion.Ver1, new string[] { ".1.3.6.1.4.1.253.8.53.13.2.1.6.1.20.33" });
 
                 // For any idFabricante other than 1 or 2, result stays null. This throws here, so

@@ -7,6 +7,7 @@ using System.Threading;
 using BilhetadorFisico.BusinessLogics.Equipamentos;
 using BilhetadorFisico.BusinessLogics.Bilhetagem;
 
+using BilhetadorFisico.Entities.Bilhetagem;
 using BilhetadorFisico.Entities.Equipamentos;
 using System.Xml.Linq;
 using BilhetadorFisico.BusinessLogics.LORNEVIKConector;
@@ -244,8 +245,8 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                         listaImpressoras.ElementAt(i).CONTADOR_FISICO = new List<CONTADOR_FISICO>();
                         CONTADOR_FISICO cF = new CONTADOR_FISICO();
                         cF.CONTADOR_FISICO_DATA = DateTime.Now;
-                        cF.TIPO_CONTADOR_ID = 1;
-                        cF.TIPO_CONTADOR = new TIPO_CONTADOR() { TIPO_CONTADOR_ID = 1, TIPO_CONTADOR_DESCRICAO = "Geral" };
+                        cF.TIPO_CONTADOR_ID = (int)EnumContadores.Geral;
+                        cF.TIPO_CONTADOR = new TIPO_CONTADOR() { TIPO_CONTADOR_ID = (int)EnumContadores.Geral, TIPO_CONTADOR_DESCRICAO = "Geral" };
                         // If either value is not numeric, Convert.ToInt32 throws and the catch
                         // below logs the error and skips the printer. CONTADOR_FISICO was already
                         // replaced by a new list, so the printer stays in the report with no
@@ -255,8 +256,8 @@ namespace BilhetadorFisico.BusinessLogics.Rede
 
                         CONTADOR_FISICO cFCor = new CONTADOR_FISICO();
                         cFCor.CONTADOR_FISICO_DATA = DateTime.Now;
-                        cFCor.TIPO_CONTADOR_ID = 3;
-                        cFCor.TIPO_CONTADOR = new TIPO_CONTADOR() { TIPO_CONTADOR_ID = 3, TIPO_CONTADOR_DESCRICAO = "Color" };
+                        cFCor.TIPO_CONTADOR_ID = (int)EnumContadores.Color;
+                        cFCor.TIPO_CONTADOR = new TIPO_CONTADOR() { TIPO_CONTADOR_ID = (int)EnumContadores.Color, TIPO_CONTADOR_DESCRICAO = "Color" };
                         cFCor.CONTADOR_FISICO_QUANTIDADE = Convert.ToInt32(tmpContadorColor);
                         listaImpressoras.ElementAt(i).CONTADOR_FISICO.Add(cFCor);
 
