@@ -13,15 +13,11 @@ namespace BilhetadorFisico.BusinessLogics.Bilhetagem
         /// </summary>
         internal List<TONER> ObterBilhetagemTonerImpressora(IMPRESSORA impressora)
         {
-            List<TONER> Contadores;
-
             CapturadorBL capturadorBL = new CapturadorBL();
 
             List<CONSUMIVEL_WEB> consumiveis = impressora.consumiveis;
 
-            Contadores = capturadorBL.ObterContadoresToner(impressora.impressora_IP, impressora.impressora_color, ref consumiveis);
-
-            return Contadores;
+            return capturadorBL.ObterContadoresToner(impressora.impressora_IP, impressora.impressora_color, ref consumiveis);
         }
     }
 }

@@ -220,8 +220,7 @@ namespace BilhetadorFisico.BusinessLogics.Equipamentos
                         lorneVikConector.Endpoint.Address = new EndpointAddress(url);
                     }
 
-                    var ret = lorneVikConector.UltrapassouCota(idBilhetador, porta);
-                    return ret;
+                    return lorneVikConector.UltrapassouCota(idBilhetador, porta);
                 }
             }
             catch (Exception ex)
@@ -253,8 +252,7 @@ namespace BilhetadorFisico.BusinessLogics.Equipamentos
                         lorneVikConector.Endpoint.Address = new EndpointAddress(url);
                     }
 
-                    var ret = lorneVikConector.UltrapassouCotaUsuario(idBilhetador, user);
-                    return ret;
+                    return lorneVikConector.UltrapassouCotaUsuario(idBilhetador, user);
                 }
             }
             catch (Exception ex)

@@ -825,8 +825,7 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                 // The level is read from 90 characters starting at "Toner"; a missing label or a
                 // shorter page lands in the catch and returns 0.
                 string pontos = Response.Substring(Response.IndexOf("Toner"), 90);
-                int nPortionCount = ObterContador(pontos);
-                return nPortionCount;
+                return ObterContador(pontos);
             }
             catch
             {

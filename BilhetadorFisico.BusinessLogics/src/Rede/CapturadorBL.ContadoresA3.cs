@@ -23,8 +23,6 @@ namespace BilhetadorFisico.BusinessLogics.Rede
         {
             try
             {
-                int x = 0;
-
                 SimpleSnmp snmp = new SimpleSnmp(ip,
                                       community);
 
@@ -44,8 +42,7 @@ namespace BilhetadorFisico.BusinessLogics.Rede
 
                 // A value that is not a whole number, or does not fit in an int, throws and gives
                 // 0. So 0 means either a real zero count or a failed read.
-                x = Convert.ToInt32(retorno.Value.ToString());
-                return x;
+                return Convert.ToInt32(retorno.Value.ToString());
             }
             catch
             {
@@ -108,8 +105,6 @@ namespace BilhetadorFisico.BusinessLogics.Rede
 
             try
             {
-                int x = 0;
-
                 SimpleSnmp snmp = new SimpleSnmp(ip,
                                       community);
 
@@ -125,8 +120,7 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                 }
                 KeyValuePair<Oid, AsnType> retorno = result.ElementAt(0);
 
-                x = Convert.ToInt32(retorno.Value.ToString());
-                return x;
+                return Convert.ToInt32(retorno.Value.ToString());
             }
             catch
             {

@@ -686,12 +686,12 @@ namespace BilhetadorFisico.BusinessLogics.Rede
                     // Digits are weighted by powers of 16 from the right. For example, "2C" gives
                     // 2 * 16 + 12 = 44. Any character other than a hex digit resets the result to
                     // 0.
-                    iBuf = iBuf + ((int)hexbuf[i] - 48) * ((int)Math.Pow(16, hexbuf.Length - 1 - i));
+                    iBuf = iBuf + (hexbuf[i] - 48) * ((int)Math.Pow(16, hexbuf.Length - 1 - i));
                     continue;
                 }
                 if (hexbuf[i] >= 'A' && hexbuf[i] <= 'F')
                 {
-                    iBuf = iBuf + ((int)hexbuf[i] - 55) * ((int)Math.Pow(16, hexbuf.Length - 1 - i));
+                    iBuf = iBuf + (hexbuf[i] - 55) * ((int)Math.Pow(16, hexbuf.Length - 1 - i));
                     continue;
                 }
                 else

@@ -142,7 +142,7 @@ namespace BilhetadorFisico.BusinessLogics.Rede
         public string getnextMIB(byte[] mibin)
         {
             string mibstr = "1.3";
-            int mibstart = (int)mibin[6];
+            int mibstart = mibin[6];
             int mibnext = 6 + mibstart + 17;
             int miblen = mibin[mibnext] - 1;
             // Skips the length byte and the 0x2b, since 1.3 is already in mibstr. miblen leaves
